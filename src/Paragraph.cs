@@ -1,0 +1,288 @@
+using System;
+using System.Drawing;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Web;
+
+namespace Ikaru
+{
+	/// <summary>
+	/// 段落
+	/// </summary>
+	public class Paragraph
+	{
+		private ParagraphType paragraphType;
+		private string id = "";
+		private string style = "";
+		private string text = "";
+		private Paragraph parent = null;
+		private int index = 0;
+		private Paragraph prevSibling = null;
+		private Paragraph nextSibling = null;
+		private List<Paragraph> paragraphList = new List<Paragraph>();
+		private Rectangle rect;
+		private string[] columnWidth = null;
+		private bool encode = false;
+		private bool nobr = false;
+
+		public ParagraphType ParagraphType
+		{
+			get { return paragraphType; }
+			set { paragraphType = value; }
+		}
+		public string ID
+		{
+			get { return id; }
+			set { id = value; }
+		}
+		public string Style
+		{
+			get { return style; }
+			set { style = value; }
+		}
+		public string Text
+		{
+			get { return text; }
+			set { text = value; }
+		}
+		public Paragraph Parent
+		{
+			get { return parent; }
+			set { parent = value; }
+		}
+		public int Index
+		{
+			get { return index; }
+			set { index = value; }
+		}
+		public Paragraph PrevSibling
+		{
+			get { return prevSibling; }
+			set { prevSibling = value; }
+		}
+		public Paragraph NextSibling
+		{
+			get { return nextSibling; }
+			set { nextSibling = value; }
+		}
+		public List<Paragraph> ParagraphList
+		{
+			get { return paragraphList; }
+		}
+		public Rectangle Rect
+		{
+			get { return rect; }
+			set { rect = value; }
+		}
+
+		/// <summary>
+		/// The getter also resets and sets the encode and nobr flags and columnWidth, so HtmlText
+		/// and ColumnWidth reflect the last read of Attr. Style tokens are taken in a fixed order,
+		/// each pass removing what it matched so later patterns never see it: name=value pairs,
+		/// then name: value styles, then @ commands, then a WxH span, then bare class names, and
+		/// finally the column widths from what is left.
+		/// </summary>
+		public string Attr
+		{
+			get
+			{
+				encode = false;
+				nobr = false;
+
+				// idを変換
+				string attr = (id == string.Empty ? "" : $" id=\"{id}\"");
+
+				// styleを変換
+				if (style == string.Empty)
+				{
+					// With an empty style, encode and nobr stay false but columnWidth keeps
+					// whatever an earlier read left.
+					return attr;
+				}
+
+				string tr = style;
+				List<string> astr = new List<string>();
+
+				// property="value"で終わるものはそのまま残す
+				MatchCollection mc = Regex.Matches(tr, "(^| )[a-z][-_a-z0-9]*\\s*=\\s*(\"|')?.*?(\\2|(?= )|$)");
+				foreach (Match m in mc)
+				{
+					astr.Add(m.Value.Trim());
+				}
+
+				// 処理済の部分を削除
+				for (int i = mc.Count - 1; i >= 0; i--)
+				{
+					tr = tr.Remove(mc[i].Index, mc[i].Length);
+				}
+
+				// property: valueはスタイルにする
+				mc = Regex.Matches(tr, "(^|;| )([a-z][-_a-z0-9]*\\s*:\\s*.*?)(;|(?= )|$)");
+				if (mc.Count > 0)
+				{
+					string str = "";
+					foreach (Match m in mc)
+					{
+						str += m.Groups[2].Value.Trim() + "; ";
+					}
+					for (int i = mc.Count - 1; i >= 0; i--)
+					{
+						tr = tr.Remove(mc[i].Index, mc[i].Length);
+					}
+					astr.Add($"style=\"{str.TrimEnd()}\"");
+				}
+
+				// @コマンド列
+				mc = Regex.Matches(tr, "(^| )(@ENCODE|@NOBR|@HIDE)(?=( |$))", RegexOptions.IgnoreCase);
+				if (mc.Count > 0)
+				{
+					for (int i = mc.Count - 1; i >= 0; i--)
+					{
+						if (mc[i].Value.ToUpper().Contains("@ENCODE"))
+						{
+							encode = true;
+						}
+						else if (mc[i].Value.ToUpper().Contains("@NOBR"))
+						{
+							nobr = true;
+						}
+						tr = tr.Remove(mc[i].Index, mc[i].Length);
+					}
+				}
+
+				// 矩形の対応
+				Match m1 = Regex.Match(tr, @"(^| )(\d+)\s*x\s*(\d+)($| )");
+				if (m1.Success)
+				{
+					int width = int.Parse(m1.Groups[2].Value);
+					int height = int.Parse(m1.Groups[3].Value);
+					if (width > 1)
+					{
+						astr.Add($"colspan=\"{width}\"");
+					}
+					if (height > 1)
+					{
+						astr.Add($"rowspan=\"{height}\"");
+					}
+					tr = tr.Remove(m1.Index, m1.Length);
+				}
+
+				// class
+				mc = Regex.Matches(tr, "(^| )[a-z][-_a-z0-9]*($|(?= ))");
+				foreach (Match m in mc)
+				{
+					astr.Add($"class=\"{m.Value}\"");
+				}
+				for (int i = mc.Count - 1; i >= 0; i--)
+				{
+					tr = tr.Remove(mc[i].Index, mc[i].Length);
+				}
+
+				for (int i = 0; i < astr.Count; i++)
+				{
+					attr += " " + astr[i];
+				}
+
+				// テーブルの列幅
+				m1 = Regex.Match(tr, @"(\d+(px|%)?)(\s*,\s*(\d+(px|%)?))*");
+				columnWidth = m1.Success ? m1.Value.Split(',') : null;
+
+				return attr;
+			}
+		}
+
+		/// <summary>
+		/// テーブル作成用の列幅配列(指定がなければnull)
+		/// </summary>
+		public string[] ColumnWidth
+		{
+			get { return columnWidth; }
+		}
+
+		public string[] ColumnText
+		{
+			get
+			{
+				string columnSeparator = null;
+				for (Paragraph p = this; p != null; p = p.Parent)
+				{
+					Match m2 = Regex.Match(p.style, "(^| )@SEP\\s*=\\s*(\"|')?([^a-z]+?)(\\2| |$)");
+					if (m2.Success)
+					{
+						columnSeparator = m2.Groups[3].Value;
+						break;
+					}
+					// テーブル段落にあたったら終了(テーブルの中にテーブルを含む場合に対応)
+					if (p.ParagraphType == ParagraphType.ntable || p.ParagraphType == ParagraphType.htable)
+					{
+						break;
+					}
+				}
+				// If no @SEP is found the separator is null and the whole text comes back as one
+				// element.
+				return text.Split(new string[] { columnSeparator }, StringSplitOptions.None);
+			}
+		}
+
+		public string HtmlText
+		{
+			get
+			{
+				string tr = text;
+
+				// htmlタグをエンコードする
+				if (encode)
+				{
+					tr = HttpUtility.HtmlEncode(tr);
+				}
+
+				// Spaces outside tags become &nbsp; so runs of spaces survive in HTML; text
+				// between '<' and '>' is copied as is so attribute spacing is kept. Preformatted
+				// and data paragraphs skip this.
+				if (paragraphType != ParagraphType.pretext && paragraphType != ParagraphType.data)
+				{
+					// 半角スペースを&nbsp;に変換する
+					int p = 0;
+					string str = "";
+					int ptr;
+					for (; p < tr.Length; p = ptr)
+					{
+						ptr = tr.IndexOf('<', p);
+						if (ptr < 0)
+						{
+							ptr = tr.Length;
+						}
+						str += tr.Substring(p, ptr - p).Replace(" ", "&nbsp;");
+						if (ptr >= tr.Length)
+						{
+							break;
+						}
+
+						p = ptr;
+						ptr = tr.IndexOf('>', p);
+						if (ptr < 0)
+						{
+							ptr = tr.Length;
+						}
+						str += tr.Substring(p, ptr - p);
+					}
+					tr = str;
+
+					// 改行
+					if (!nobr)
+					{
+						// Only '\r' is matched, so a line break is kept after each <br>.
+						tr = tr.Replace("\r", "<br>\r");
+					}
+				}
+
+				if (paragraphType == ParagraphType.pretext)
+				{
+					tr = "<pre>" + tr + "</pre>\r\n";
+				}
+
+				return tr;
+			}
+		}
+	}
+}
