@@ -4,8 +4,6 @@ using System.IO;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Ikaru.Script;
-using Ikaru.Utility;
 
 namespace Ikaru
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using PageEditor;
+using static Ikaru.PageEditor;
 
 namespace Ikaru
 {
