@@ -182,7 +182,7 @@ namespace Ikaru
                     writer.WriteStartElement("Pages");
                     foreach (Page page in pageList)
                     {
-                        SavePage(writer, page);
+                        SavePage(writer, page, fileName);
                     }
                     writer.WriteEndElement();
 
@@ -383,7 +383,7 @@ namespace Ikaru
 
                 using (XmlWriter writer = XmlWriter.Create(stream, settings))
                 {
-                    SavePage(writer, page);
+                    SavePage(writer, page, fileName);
                 }
                 stream.Position = 0;
                 using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
@@ -486,10 +486,11 @@ namespace Ikaru
             return fileName;
         }
 
-        private void SavePage(XmlWriter writer, Page page)
+        private void SavePage(XmlWriter writer, Page page, string fileName)
         {
-            // Relative paths are taken from the folder of the book's current fileName field.
-            string rootFolder  = new FileInfo(Path.GetDirectoryName(fileName) + @"\").FullName;
+            // Relative paths are taken from the folder of the file being written; with none (an
+            // unsaved book) the empty prefix leaves them absolute.
+            string rootFolder  = (fileName == string.Empty ? "" : new FileInfo(Path.GetDirectoryName(fileName) + @"\").FullName);
             string templateNameList = "";
             for (int i = 0; i < page.TemplateNameList.Count; i++)
             {
@@ -528,7 +529,7 @@ namespace Ikaru
             {
                 writer.WriteStartElement("Pages");
                 foreach (Page childPage in page.ChildPageList)
-                    SavePage(writer, childPage);
+                    SavePage(writer, childPage, fileName);
                 writer.WriteEndElement();
             }
             // Written only when true. On load, a missing element keeps the default.

@@ -793,7 +793,7 @@ public class PageEditor : UserControl
                     newText = newText.Substring(0, findData[0]) + replaceString + newText.Substring(findData[0] + findData[1]);
                     // The search resumes after the inserted text, so a replacement that itself
                     // contains the search string is not matched again.
-                    findData = StringSearch(newText, searchString, findData[0] + findData[1], caseSensitive, useRegex, false);
+                    findData = StringSearch(newText, searchString, findData[0] + replaceString.Length, caseSensitive, useRegex, false);
                 }
                 if (replaceCount != 0)
                 {
