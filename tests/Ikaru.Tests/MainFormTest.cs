@@ -12,7 +12,7 @@ namespace Ikaru.Tests
             try
             {
                 var tree = TestUtil.Get<TreeView>(TestUtil.Get<BookEditor>(form, "bookEditor"), "treeView");
-                Assert.Equal(1, tree.Nodes.Count);
+                Assert.Single(tree.Nodes);
                 Assert.Equal("新しい文書 - イカル", form.Text);
             }
             finally
