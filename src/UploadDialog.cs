@@ -64,7 +64,7 @@ namespace Ikaru
 
             try
             {
-                FtpClient.Open(purpose.FtpUserName, Encrypt.DecryptString(purpose.FtpPassword, "<ENCRYPTION_KEY>"));
+                FtpClient.Open(purpose.FtpUserName, Encrypt.DecryptString(purpose.FtpPassword, "YOUR_ENCRYPTION_KEY"));
                 foreach (string fileName in fileNameList)
                 {
                     // Lets a cancel click run between files. The flag is checked only after a file
