@@ -189,6 +189,7 @@ public partial class BookEditor : UserControl
         // editor always has a target.
         treeView.SelectedNode = bookNode.Nodes.Count > 0 ? bookNode.Nodes[0] : bookNode;
 
+        undoManager.ClearUndo();
         UpdateTitleAndUndoMenu();
     }
 

@@ -872,8 +872,9 @@ public class PageEditor : UserControl
                 this.bookEditor.Book.BookTitle = (string)operation.oldData;
                 break;
             case OperationType.ModifyPageTitle:
-                // The page title is restored through the text box. Its TextChanged handler passes
-                // the title on to the tree node.
+                // The text box shows the restored title. Its TextChanged handler passes the title on
+                // to the tree node.
+                this.page.PageTitle = (string)operation.oldData;
                 this.titleTextBox.Text = (string)operation.oldData;
                 break;
             }
@@ -927,6 +928,7 @@ public class PageEditor : UserControl
                 this.bookEditor.Book.BookTitle = (string)operation.newData;
                 break;
             case OperationType.ModifyPageTitle:
+                this.page.PageTitle = (string)operation.newData;
                 this.titleTextBox.Text = (string)operation.newData;
                 break;
             }

@@ -12,7 +12,7 @@ namespace Ikaru.Tests
             try
             {
                 var tree = TestUtil.Get<TreeView>(TestUtil.Get<BookEditor>(form, "bookEditor"), "treeView");
-                Assert.Single(Assert.Single(tree.Nodes).Nodes);
+                Assert.Single(Assert.IsType<TreeNode>(Assert.Single(tree.Nodes)).Nodes);
                 Assert.Equal("新しい文書 - イカル", form.Text);
             }
             finally

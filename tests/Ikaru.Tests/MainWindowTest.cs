@@ -87,7 +87,7 @@ namespace Ikaru.Tests
                 TestUtil.Click(editor, "addbelowMenuItem_Click");
                 var seen = TestUtil.Answer(() => TestUtil.Click(form, "openRecentFileMenuItem_Click", item), f => DialogResult.No);
                 Assert.Equal("保存確認|文書の変更を保存しますか？", seen.Single());
-                Assert.Equal(("+,+", path), (Books.Shape(form), SystemSetting.RecentFiles[0]));
+                Assert.Equal(("+,+", path, "a - イカル"), (Books.Shape(form), SystemSetting.RecentFiles[0], form.Text));
 
                 // The page editor's save button saves to the known file without asking.
                 Books.Select(form, null);

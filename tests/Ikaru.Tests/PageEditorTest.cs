@@ -133,8 +133,10 @@ namespace Ikaru.Tests
             TestUtil.Click(w.Editor, "titleTextBox_Leave");
             Assert.Equal("T", w.Page.PageTitle);
             Assert.Equal("T", w.Tree.Nodes[0].Nodes[0].Text);
-            w.Undo();                        // (Page.PageTitle stays "T" here: reported, not mended)
-            Assert.Equal("", w.Tree.Nodes[0].Nodes[0].Text);
+            w.Undo();
+            Assert.Equal(("", ""), (w.Page.PageTitle, w.Tree.Nodes[0].Nodes[0].Text));
+            TestUtil.Click(w.Editor, "paragraphRedoMenuItem_Click");
+            Assert.Equal(("T", "T"), (w.Page.PageTitle, w.Tree.Nodes[0].Nodes[0].Text));
         }
 
         [Fact]
