@@ -223,8 +223,7 @@ namespace Ikaru.Tests
                     output.Text = "new.html";
                     TestUtil.Get<CheckBox>(f, "noIndexCheckBox").Checked = true;
                     TestUtil.Click(f, "clearTemplateLabel_Click", TestUtil.Get<Label>(f, "clearTemplateLabel1"));
-                    // The VariableEditor stand-in (issue 5) throws once the fields above are stored.
-                    try { TestUtil.Get<Button>(f, "saveButton").PerformClick(); } catch (NotImplementedException) { }
+                    TestUtil.Get<Button>(f, "saveButton").PerformClick();
                     return DialogResult.OK;
                 });
                 var page = (Page)Books.Tree(form).SelectedNode.Tag;
