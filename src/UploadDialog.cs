@@ -46,7 +46,7 @@ namespace Ikaru
                 string[] allFiles = Directory.GetFiles(purpose.OutputFolder, "*", SearchOption.AllDirectories);
                 // Replaces the caller's list in place.
                 fileNameList.Clear();
-                Uri basef = new Uri(purpose.OutputFolder);
+                Uri basef = new Uri(purpose.OutputFolder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar);
                 foreach (string f in allFiles)
                 {
                     Uri target = new Uri(f);
