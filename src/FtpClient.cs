@@ -93,7 +93,9 @@ namespace Ikaru
 
         private static FtpWebRequest CreateRequest(string hostAddress, string remotePath, string method, bool passive)
         {
-            var request = (FtpWebRequest)WebRequest.Create("ftp://" + hostAddress + "/" + remotePath.TrimStart('/'));
+            // Each name is escaped, so "#", "%" and spaces reach the server as they are.
+            var path = string.Join("/", Array.ConvertAll(remotePath.TrimStart('/').Split('/'), Uri.EscapeDataString));
+            var request = (FtpWebRequest)WebRequest.Create("ftp://" + hostAddress + "/" + path);
             request.Method = method;
             request.Credentials = credential;
             request.UsePassive = passive;

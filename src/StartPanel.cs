@@ -56,6 +56,9 @@ namespace Ikaru
             }
             foreach (string fileName in SystemSetting.RecentFiles)
             {
+                // As in MainForm's recent menu, files that no longer exist are left out.
+                if (!File.Exists(fileName))
+                    continue;
                 // The text is the name only; Tag carries the full path after the command prefix.
                 LinkLabel linkLabel = new LinkLabel();
                 linkLabel.AutoSize = true;

@@ -46,14 +46,12 @@ namespace Ikaru
                 string[] allFiles = Directory.GetFiles(purpose.OutputFolder, "*", SearchOption.AllDirectories);
                 // Replaces the caller's list in place.
                 fileNameList.Clear();
-                Uri basef = new Uri(purpose.OutputFolder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar);
+                string basef = purpose.OutputFolder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 foreach (string f in allFiles)
                 {
-                    Uri target = new Uri(f);
-                    // With OutputFolder C:\out\, C:\out\img\a b.png gives "img/a%20b.png", then
-                    // "img\a%20b.png", then "img\a b.png" after unescaping.
-                    string relativeFilePath = basef.MakeRelativeUri(target).ToString().Replace('/', '\\');
-                    relativeFilePath = Uri.UnescapeDataString(relativeFilePath);
+                    // With OutputFolder C:\out\, C:\out\img\a b.png gives "img\a b.png". The path is
+                    // cut rather than made relative as a Uri, which reads "%41" in a name as "A".
+                    string relativeFilePath = f.Substring(basef.Length).Replace('/', '\\');
                     fileNameList.Add(relativeFilePath);
                 }
             }

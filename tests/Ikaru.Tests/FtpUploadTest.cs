@@ -101,7 +101,7 @@ namespace Ikaru.Tests
         public void AllFilesGoAtTheirRelativePathsAndOnlyNewerOnesGoAgain()
         {
             purpose.FtpPassiveMode = true;
-            var files = new[] { "a b.txt", "index.html", Path.Combine("img", "sub", "c.css") };
+            var files = new[] { "a b.txt", "C#入門.html", "%41.txt", "index.html", Path.Combine("img", "sub", "c.css") };
             foreach (var file in files)
             {
                 var local = Path.Combine(outputFolder, file);
@@ -111,7 +111,7 @@ namespace Ikaru.Tests
                 File.SetLastWriteTime(local, DateTime.Now.AddMinutes(-1));
             }
 
-            Assert.Equal(new[] { "イカル|3件アップロードしました" }, UploadAllFiles());
+            Assert.Equal(new[] { "イカル|5件アップロードしました" }, UploadAllFiles());
             Assert.Equal(files.Select(f => Path.Combine("www", f)).OrderBy(f => f, StringComparer.Ordinal), RemoteFiles());
 
             Assert.Equal(new[] { "イカル|0件アップロードしました" }, UploadAllFiles());

@@ -74,10 +74,16 @@ namespace Ikaru.Tests
                 // named by the file and carrying its full path.
                 var copy = Path.Combine(TestUtil.NewFolder(), "鳥の本.book");
                 File.Copy(Path.Combine(Path.GetDirectoryName(exe), "data", "マニュアル.book"), copy);
+                // A file deleted since is left out, as in the recent menu.
+                var gone = Path.Combine(TestUtil.NewFolder(), "消えた.book");
+                File.Copy(copy, gone);
+                SystemSetting.UpdateRecentFile(gone);
+                File.Delete(gone);
                 SystemSetting.UpdateRecentFile(copy);
                 TestUtil.Click(form, "showStartMenuItem_Click");
                 Assert.Equal("鳥の本", Link(form, "openRecent:" + copy).Text);
-                Assert.Equal(SystemSetting.RecentFiles.Count, Descendants(Panel(form)).Count(c => ((string)c.Tag ?? "").StartsWith("openRecent:")));
+                Assert.Equal(SystemSetting.RecentFiles.Count(File.Exists), Descendants(Panel(form)).Count(c => ((string)c.Tag ?? "").StartsWith("openRecent:")));
+                Assert.Contains(gone, SystemSetting.RecentFiles);
 
                 Assert.Empty(TestUtil.Answer(() => Click(form, "openRecent:" + copy)));
                 Assert.Equal("鳥の本 - イカル", form.Text);
