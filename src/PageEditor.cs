@@ -269,9 +269,10 @@ public class PageEditor : UserControl
         {
             // The layout is computed from the live editor text and not from the stored text. The
             // stored text is put back right after, so EndEdit still sees a difference and records
-            // the change for undo. RichTextBox gives lines with \n, while paragraphs store \r\n.
+            // the change for undo. RichTextBox gives lines with \n (Mono's gives back the \r\n it was
+            // filled with), while paragraphs store \r\n.
             string oldText = this.currentParagraph.Text;
-            this.currentParagraph.Text = this.textBox.Text.Replace("\n", "\r\n");
+            this.currentParagraph.Text = this.textBox.Text.Replace("\r\n", "\n").Replace("\n", "\r\n");
             this.RecalcLayout();
             this.currentParagraph.Text = oldText;
         }
@@ -601,7 +602,7 @@ public class PageEditor : UserControl
             if (height != this.currentParagraph.Rect.Height - margin * 2)
             {
                 string oldText = this.currentParagraph.Text;
-                this.currentParagraph.Text = this.textBox.Text.Replace("\n", "\r\n");
+                this.currentParagraph.Text = this.textBox.Text.Replace("\r\n", "\n").Replace("\n", "\r\n");
                 this.RecalcLayout();
                 this.currentParagraph.Text = oldText;
             }
@@ -1076,6 +1077,8 @@ public class PageEditor : UserControl
         Clipboard.SetData("IKARU_PARAGRAPH", text);
         this.EndEdit();
         this.RemoveParagraph(this.currentParagraph.Parent, this.currentParagraph.Index, this.currentParagraph, true);
+        this.currentParagraph = null;
+        this.CommandEnabled();
         this.RecalcLayout();
     }
 
@@ -1129,6 +1132,8 @@ public class PageEditor : UserControl
             return;
         this.EndEdit();
         this.RemoveParagraph(this.currentParagraph.Parent, this.currentParagraph.Index, this.currentParagraph, true);
+        this.currentParagraph = null;
+        this.CommandEnabled();
         this.RecalcLayout();
     }
 
@@ -1602,7 +1607,7 @@ public class PageEditor : UserControl
     {
         if (this.textBox.Visible)
         {
-            string text = this.textBox.Text.Replace("\n", "\r\n");
+            string text = this.textBox.Text.Replace("\r\n", "\n").Replace("\n", "\r\n");
             switch (this.editKind)
             {
             case 1:

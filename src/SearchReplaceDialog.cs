@@ -309,9 +309,10 @@ namespace Ikaru
                     searchStringComboBox.Items.RemoveAt(searchStringComboBox.Items.Count - 1);
                 }
 
-                // Reselecting item 0 keeps the entered text in the box and fires TextChanged
-                // again.
+                // Reselecting item 0 keeps the entered text in the box. Mono fires no TextChanged
+                // for it after clearing the box in RemoveAt, so the buttons are updated here.
                 searchStringComboBox.SelectedIndex = 0;
+                serachStringComboBox_TextChanged(this, EventArgs.Empty);
 
                 // 修正フラグを有効にする
                 this.modified = true;

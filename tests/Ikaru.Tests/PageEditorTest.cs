@@ -204,10 +204,31 @@ namespace Ikaru.Tests
         }
 
         [Fact]
+        public void LineBreaksAreStoredAsCrLfAndAVisitChangesNothing()
+        {
+            w.Append("x");
+            var p = w.P("x");
+            p.Text = "first\r\nsecond";
+            w.Select(p.Text);
+            w.Select(p.Text);
+            w.Commit();
+            Assert.Equal("first\r\nsecond", p.Text);
+            w.Select(p.Text);
+            w.TextBox.Text += "\nthird";      // a typed line break
+            w.Commit();
+            Assert.Equal("first\r\nsecond\r\nthird", p.Text);
+        }
+
+        [Fact]
         public void RemoveIsUndoneToTheSamePlace()
         {
             w.Append("A", "B", "C");
-            w.Do("B", "removeParagraphMenuItem_Click");
+            w.Select("B");
+            TestUtil.Click(w.Editor, "removeParagraphMenuItem_Click");
+            // No paragraph is the target now, so these do nothing.
+            TestUtil.Click(w.Editor, "removeParagraphMenuItem_Click");
+            TestUtil.Click(w.Editor, "addbelowMenuItem_Click");
+            Assert.False(TestUtil.Get<ToolStripButton>(w.Editor, "removeButton").Enabled);
             Assert.Equal("A,C", w.Text());
             w.Undo();
             Assert.Equal("A,B,C", w.Text());
@@ -229,8 +250,9 @@ namespace Ikaru.Tests
             var copy = w.Page.ParagraphList[0].ParagraphList[0];
             Assert.NotSame(b, copy);
             Assert.Equal("x", copy.ID);
-            w.Do("A", "cutParagraphMenuItem_Click");
-            Assert.Equal("B(b)", w.Text());
+            w.Select("A");
+            TestUtil.Click(w.Editor, "cutParagraphMenuItem_Click");
+            Assert.Equal(("B(b)", false), (w.Text(), TestUtil.Get<ToolStripButton>(w.Editor, "removeButton").Enabled));
             TestUtil.Click(w.Editor, "pasteParagraphMenuItem_Click", TestUtil.Get<ToolStripMenuItem>(w.Editor, "pasteTopParagraphMenuItem"));
             w.Commit();
             Assert.Equal("B(b),A(B(b))", w.Text());

@@ -139,9 +139,10 @@ namespace Ikaru.Tests
             Press("nextButton_Click");
             Open("b", "c");
             Press("nextButton_Click");
-            Open("a");
+            TestUtil.Get<ComboBox>(dialog, "searchStringComboBox").SelectedIndex = 1;    // "a", picked from the list
             Press("nextButton_Click");
             Assert.Equal(new[] { "a", "b" }, TestUtil.Get<ComboBox>(dialog, "searchStringComboBox").Items.Cast<string>());
+            Assert.True(TestUtil.Get<Button>(dialog, "nextButton").Enabled);
             dialog.Close();
             Assert.Equal(new[] { "a", "b" }, SystemSetting.SearchStrings);
             TestUtil.CloseMainForm(w.Form);
