@@ -272,10 +272,10 @@ public partial class BookEditor : UserControl
     {
         if (e.Node == null) return;
         bool selected = (e.State & TreeNodeStates.Selected) == TreeNodeStates.Selected;
-        bool notFocused = !e.Node.TreeView.Focused;
-        // The selection is drawn manually only when the tree lacks focus, so the selected page
-        // stays highlighted while the page editor has focus.
-        if (selected && notFocused)
+        // The selection is drawn manually, with or without focus, so the selected page stays
+        // highlighted while the page editor has focus, and under Mono, which paints a focused
+        // selection left to DrawDefault white on white.
+        if (selected)
         {
             Font font = e.Node.NodeFont ?? e.Node.TreeView.Font;
             e.Graphics.FillRectangle(SystemBrushes.Highlight, e.Bounds);
@@ -921,9 +921,10 @@ public partial class BookEditor : UserControl
         dropLabel.Location = new Point(clientPos.X + 20, clientPos.Y + 20);
         dropLabel.Visible = true;
         e.Effect = effect;
-        // During insert mode the selection is cleared so that only the insert mark shows where the
-        // page will go.
-        treeView.SelectedNode = insertMode ? null : dropTreeNode;
+        // During insert mode the dragged page is selected rather than a target, so that only the
+        // insert mark shows where the page will go. A null selection would break Mono's TreeView,
+        // which reads it on the next mouse move of a drag begun on an unselected page.
+        treeView.SelectedNode = insertMode ? (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode") : dropTreeNode;
         // TVM_SETINSERTMARK with a zero wParam draws the mark before the given item. A zero lParam
         // removes the mark.
         SendMessage(treeView.Handle, TVM_SETINSERTMARK, IntPtr.Zero, insertMode ? dropTreeNode.Handle : IntPtr.Zero);

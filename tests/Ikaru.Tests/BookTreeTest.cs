@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -131,6 +132,53 @@ namespace Ikaru.Tests
                 Assert.Equal(("A(A1,A2,A3),B(B1)", "book - イカル"), (Books.Shape(form), form.Text));
                 TestUtil.Click(editor, "redoMenuItem_Click");
                 Assert.Equal("A(A1),A2(A3),B(B1)", Books.Shape(form));
+            }
+            finally { TestUtil.CloseMainForm(form); }
+        }
+
+        [Fact]
+        public void DraggingAnUnselectedPageIntoTheUpperThirdOfAnotherInsertsItBefore()
+        {
+            var form = Books.Open(Books.Page("A", "", Books.Page("A1") + Books.Page("A2")) + Books.Page("B") + Books.Page("C"));
+            var editor = Books.Editor(form);
+            var tree = Books.Tree(form);
+            try
+            {
+                Books.Select(form, "A1");
+                TreeNode a = tree.Nodes[0].Nodes[0], c = tree.Nodes[0].Nodes[2];
+                TestUtil.Call(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, c.Bounds.X + 2, c.Bounds.Y + 2, 0));
+                var at = tree.PointToScreen(new Point(a.Bounds.X + 2, a.Bounds.Y + 1));
+                var drag = new DragEventArgs(new DataObject(c), 1, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
+                TestUtil.Call(editor, "treeView_DragEnter", tree, drag);
+                TestUtil.Call(editor, "treeView_DragOver", tree, drag);
+                // The tree sees the pointer move on during the drag (the drag itself has begun).
+                TestUtil.Call(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, a.Bounds.X + 2, a.Bounds.Y + 1, 0));
+                TestUtil.Call(editor, "treeView_DragDrop", tree, drag);
+                Assert.Equal(("C,A(A1,A2),B", "C"), (Books.Shape(form), tree.SelectedNode.Text));
+                TestUtil.Click(editor, "undoMenuItem_Click");
+                Assert.Equal("A(A1,A2),B,C", Books.Shape(form));
+            }
+            finally { TestUtil.CloseMainForm(form); }
+        }
+
+        [Fact]
+        public void TheSelectedPageIsDrawnHighlightedWhileTheTreeHasFocus()
+        {
+            var form = Books.Open(Books.Page("A"));
+            var tree = Books.Tree(form);
+            try
+            {
+                var node = Books.Select(form, "A");
+                tree.Focus();
+                Assert.True(tree.Focused);
+                using (var bitmap = new Bitmap(100, 20))
+                using (var graphics = Graphics.FromImage(bitmap))
+                {
+                    var draw = new DrawTreeNodeEventArgs(graphics, node, new Rectangle(0, 0, 100, 20), TreeNodeStates.Selected | TreeNodeStates.Focused);
+                    TestUtil.Call(Books.Editor(form), "treeView_DrawNode", tree, draw);
+                    Assert.False(draw.DrawDefault);
+                    Assert.Equal(SystemColors.Highlight.ToArgb(), bitmap.GetPixel(99, 10).ToArgb());
+                }
             }
             finally { TestUtil.CloseMainForm(form); }
         }
