@@ -104,7 +104,7 @@ namespace Ikaru
 				List<string> astr = new List<string>();
 
 				// property="value"で終わるものはそのまま残す
-				MatchCollection mc = Regex.Matches(tr, "(^| )[a-z][-_a-z0-9]*\\s*=\\s*(\"|')?.*?(\\2|(?= )|$)");
+				MatchCollection mc = Regex.Matches(tr, "(^| )[a-z][-_a-z0-9]*\\s*=\\s*(\"[^\"]*\"|'[^']*'|[^ ]*)");
 				foreach (Match m in mc)
 				{
 					astr.Add(m.Value.Trim());
@@ -169,9 +169,14 @@ namespace Ikaru
 
 				// class
 				mc = Regex.Matches(tr, "(^| )[a-z][-_a-z0-9]*($|(?= ))");
-				foreach (Match m in mc)
+				if (mc.Count > 0)
 				{
-					astr.Add($"class=\"{m.Value}\"");
+					string str = "";
+					foreach (Match m in mc)
+					{
+						str += m.Value.Trim() + " ";
+					}
+					astr.Add($"class=\"{str.TrimEnd()}\"");
 				}
 				for (int i = mc.Count - 1; i >= 0; i--)
 				{
@@ -206,7 +211,7 @@ namespace Ikaru
 				string columnSeparator = null;
 				for (Paragraph p = this; p != null; p = p.Parent)
 				{
-					Match m2 = Regex.Match(p.style, "(^| )@SEP\\s*=\\s*(\"|')?([^a-z]+?)(\\2| |$)");
+					Match m2 = Regex.Match(p.style, "(^| )@SEP\\s*=\\s*(\"|')?([^a-z]+?)(?(2)\\2|( |$))");
 					if (m2.Success)
 					{
 						columnSeparator = m2.Groups[3].Value;

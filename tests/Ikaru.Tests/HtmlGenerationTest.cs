@@ -30,7 +30,8 @@ namespace Ikaru.Tests
                 Books.Page("A", Element("TemplateName", "a.tpl|") + Element("OutputFileName", "a") + Variables("X", "A", "Y", "A"),
                     Books.Page("A1", Element("OutputFileName", "a1.htm") + Variables("X", "A1", "PT", "偽") + "<Paragraph ID=\"h\">見出し<Paragraph>本文[Y]</Paragraph></Paragraph>")
                     + Books.Page("A2", Element("OutputFileName", "a2") + Element("NoIndex", "True")))
-                + Books.Page("B") + Books.Page("C", Element("OutputFileName", "c") + "<Paragraph>段落</Paragraph>")
+                + Books.Page("B") + Books.Page("C", Element("OutputFileName", "c") + "<Paragraph>段落</Paragraph><Paragraph Style=\"a b title=&quot;x y&quot;\">二</Paragraph>"
+                    + "<Paragraph Type=\"ntable\" Style=\"@SEP=&quot;, &quot;\"><Paragraph>1, 2</Paragraph></Paragraph>")
                 + Books.Page("D", Element("TemplateName", "none.html") + Element("OutputFileName", "d")),
                 Element("VariableName", Element("BookTitleVariableName", "BT") + Element("PageTitleVariableName", "PT") + Element("ContentsVariableName", "C")
                     + Element("BookIndexVariableName", "BI") + Element("PartialIndexVariableName", "PI") + Element("PageIndexVariableName", "XI"))
@@ -106,7 +107,9 @@ namespace Ikaru.Tests
                 Generate(form, "C", "createOneHtmlMenuItem_Click", Yes);
                 var html = File.ReadAllText(Path.Combine(dir, "out", "c.html"), Encoding.UTF8);
                 Assert.StartsWith("<!DOCTYPE html>", html);
-                Assert.Contains("<body>\r\n<p>段落</p>\r\n\r\n</body>", html);
+                // A quoted value keeps its space, and the class names share one attribute.
+                Assert.Contains("<body>\r\n<p>段落</p>\r\n<p title=\"x y\" class=\"a b\">二</p>\r\n<table>", html);
+                Assert.Contains("<tr>\r\n<td>1</td>\r\n<td>2</td>\r\n", html);
 
                 var seen = Generate(form, "D", "createOneHtmlMenuItem_Click", Yes, f => DialogResult.OK);
                 Assert.Equal($"イカル|テンプレート({Path.Combine(dir, "none.html")})は存在しません", seen[1]);
