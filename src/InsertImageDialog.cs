@@ -43,7 +43,7 @@ namespace Ikaru
 				string linkTag = String.Format("<img src=\"{0}\"", imageFileTextBox.Text);
 				if (alternateTextBox.Text.Trim() != string.Empty)
 				{
-					linkTag += String.Format(" alt=\"{0}\"", alternateTextBox.Text.Trim());
+					linkTag += String.Format(" alt=\"{0}\"", System.Web.HttpUtility.HtmlAttributeEncode(alternateTextBox.Text.Trim()));
 				}
 				// Width and Height are written only for the pixel or percent option, and a zero
 				// value is left out.
@@ -133,15 +133,29 @@ namespace Ikaru
 				// The next browse with an empty path starts in this folder.
 				Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(fileName));
 
-				Bitmap imageBitmap = new Bitmap(dialog.FileName);
+				// A file that is not an image, picked through the all-files filter, leaves Insert
+				// disabled.
+				try
+				{
+					using (Bitmap imageBitmap = new Bitmap(dialog.FileName))
+					{
+						originSize = imageBitmap.Size;
+					}
+				}
+				catch (ArgumentException)
+				{
+					ApplicationMessage.ShowErrorMessage($"{Path.GetFileName(dialog.FileName)}は画像として読み込めません。");
 
-				originSize = imageBitmap.Size;
+					saveButton.Enabled = false;
+					return;
+				}
 				originWidthTextBox.Text = originSize.Width.ToString();
 				originHeightTextBox.Text = originSize.Height.ToString();
 
 				widthTextBox.Text = "";
 				heightTextBox.Text = "";
 				unitLabel.Text = "";
+				displaySize = Size.Empty;
 
 				alternateTextBox.Enabled = true;
 				sizeRadioButton1.Enabled = true;
