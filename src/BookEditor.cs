@@ -887,7 +887,9 @@ public partial class BookEditor : UserControl
         if (node.Parent != null && e.Data.GetDataPresent("System.Windows.Forms.TreeNode", false))
         {
             var dragNode = (TreeNode)e.Data.GetData("System.Windows.Forms.TreeNode");
-            if (dragNode.Parent.Parent == null)
+            // The book node itself has no parent: it goes to the else branch, where every page
+            // counts as its child and the drop is refused.
+            if (dragNode.Parent != null && dragNode.Parent.Parent == null)
             {
                 // 親ノードの挿入
                 if (node.Parent.Parent == null && clientPos.Y < node.Bounds.Y + node.Bounds.Height / 3)

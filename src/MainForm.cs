@@ -250,6 +250,7 @@ namespace Ikaru
                 SetTitle();
                 ShowStartPanel(false);
             }
+            dlg.Dispose();
         }
 
         /// <summary>
@@ -384,6 +385,7 @@ namespace Ikaru
 		{
 			AboutDialog dlg = new AboutDialog();
 			dlg.ShowDialog();
+			dlg.Dispose();
         }
         #endregion
 

@@ -122,6 +122,10 @@ namespace Ikaru
 			}
 			// 新たな親を登録
 			siblingsList[level] = paragraph;
+			// 子要素の兄弟はこの段落の子に限る
+			if ( level + 1 < siblingsList.Count ){
+				siblingsList[level + 1] = null;
+			}
 
 			// 子要素の親子、兄弟ポインタを設定
 			for ( int i = 0; i < paragraph.ParagraphList.Count; i++ )

@@ -793,8 +793,9 @@ public class PageEditor : UserControl
                     replaceCount++;
                     newText = newText.Substring(0, findData[0]) + replaceString + newText.Substring(findData[0] + findData[1]);
                     // The search resumes after the inserted text, so a replacement that itself
-                    // contains the search string is not matched again.
-                    findData = StringSearch(newText, searchString, findData[0] + replaceString.Length, caseSensitive, useRegex, false);
+                    // contains the search string is not matched again, and one character further
+                    // after an empty match, so it does not match at the same place again.
+                    findData = StringSearch(newText, searchString, findData[0] + replaceString.Length + (findData[1] == 0 ? 1 : 0), caseSensitive, useRegex, false);
                 }
                 if (replaceCount != 0)
                 {
@@ -1092,6 +1093,9 @@ public class PageEditor : UserControl
 
     private void pasteParagraphMenuItem_Click(object sender, EventArgs e)
     {
+        // With the book node open there is no page to paste into.
+        if (this.page == null)
+            return;
         if (sender == this.pasteTopParagraphMenuItem)
         {
             this.EndEdit();
@@ -1143,6 +1147,7 @@ public class PageEditor : UserControl
         if (this.editKind == 2)
             this.EndEdit();
         this.showID = this.showIDMenuItem.Checked;
+        this.showIDButton.Checked = this.showID;
         this.titlePanel.Invalidate();
         this.RecalcLayout();
     }
@@ -1152,6 +1157,7 @@ public class PageEditor : UserControl
         if (this.editKind == 3)
             this.EndEdit();
         this.showStyle = this.showStyleMenuItem.Checked;
+        this.showStyleButton.Checked = this.showStyle;
         this.titlePanel.Invalidate();
         this.RecalcLayout();
     }
@@ -1766,8 +1772,13 @@ public class PageEditor : UserControl
             // contains the point, or -1 if none does; the caller then puts the caret at the end.
             Region[] regions = graphics.MeasureCharacterRanges(text, this.textBox.Font, rect, f);
             ret = Array.FindIndex(regions, x => x.GetBounds(graphics).Contains(point));
+            foreach (Region region in regions)
+                region.Dispose();
             if (ret != -1)
-                return index + ret;
+            {
+                ret += index;
+                break;
+            }
 
             index += count;
         }

@@ -157,6 +157,13 @@ namespace Ikaru.Tests
                 Assert.Equal(("C,A(A1,A2),B", "C"), (Books.Shape(form), tree.SelectedNode.Text));
                 TestUtil.Click(editor, "undoMenuItem_Click");
                 Assert.Equal("A(A1,A2),B,C", Books.Shape(form));
+
+                // The book itself dragged onto a page goes nowhere.
+                drag = new DragEventArgs(new DataObject(tree.Nodes[0]), 1, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
+                TestUtil.Call(editor, "treeView_DragEnter", tree, drag);
+                TestUtil.Call(editor, "treeView_DragOver", tree, drag);
+                TestUtil.Call(editor, "treeView_DragDrop", tree, drag);
+                Assert.Equal(("A(A1,A2),B,C", DragDropEffects.None), (Books.Shape(form), drag.Effect));
             }
             finally { TestUtil.CloseMainForm(form); }
         }

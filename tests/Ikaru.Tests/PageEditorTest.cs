@@ -180,6 +180,12 @@ namespace Ikaru.Tests
             Assert.Equal("A(a),B(b)", w.Text());
             w.Undo();
             Assert.Equal("A(a,b),B", w.Text());
+            // A first child whose parent is a first child too stays: the paragraphs before are cousins.
+            w.Do("b", "addChildMenuItem_Click", "x");
+            w.Do("B", "addChildMenuItem_Click", "c");
+            w.Do("c", "addChildMenuItem_Click", "y");
+            w.Do("y", "moveUpMenuItem_Click");
+            Assert.Equal("A(a,b(x)),B(c(y))", w.Text());
         }
 
         [Fact]
@@ -258,6 +264,9 @@ namespace Ikaru.Tests
             Assert.Equal("B(b),A(B(b))", w.Text());
             w.Undo(2);
             Assert.Equal("A(B(b)),B(b)", w.Text());
+            w.Tree.SelectedNode = w.Tree.Nodes[0];          // the book: no page to paste into
+            TestUtil.Click(w.Editor, "pasteParagraphMenuItem_Click", TestUtil.Get<ToolStripMenuItem>(w.Editor, "pasteTopParagraphMenuItem"));
+            Assert.Null(w.Page);
         }
 
         [Fact]
@@ -266,6 +275,8 @@ namespace Ikaru.Tests
             var output = TestUtil.NewFolder();
             Directory.CreateDirectory(Path.Combine(output, "img"));
             new Bitmap(4, 3).Save(Path.Combine(output, "img", "a.png"));
+            new Bitmap(8, 6).Save(Path.Combine(output, "img", "b.png"));
+            File.WriteAllText(Path.Combine(output, "img", "a.txt"), "text");
             var outside = Path.Combine(TestUtil.NewFolder(), "b.png");
             new Bitmap(4, 3).Save(outside);
             w.Book.SelectedPurpose.OutputFolder = output;
@@ -274,24 +285,32 @@ namespace Ikaru.Tests
             try
             {
                 var errors = new List<string>();
-                foreach (var file in new[] { outside, Path.Combine(output, "img", "a.png") })
+                // Each list is picked in one dialog, with a size in pixels chosen after each pick.
+                foreach (var files in new[] { new[] { outside }, new[] { Path.Combine(output, "img", "a.txt") },
+                    new[] { Path.Combine(output, "img", "a.png"), Path.Combine(output, "img", "b.png") } })
                 {
                     w.Select("x");
                     TestUtil.Answer(() => TestUtil.Click(w.Editor, "insertImageMenuItem_Click"), f =>
                     {
-                        errors.AddRange(TestUtil.Answer(() => TestUtil.Click(f, "imageFileButton_Click"), fd =>
+                        foreach (var file in files)
                         {
-                            var fileDialog = TestUtil.Get<FileDialog>(fd, "owner");
-                            TestUtil.Get<ComboBox>(fileDialog, "fileNameComboBox").Text = file;
-                            TestUtil.Click(fileDialog, "OnClickOpenSaveButton");
-                            return DialogResult.OK;
-                        }, m => DialogResult.OK));
+                            errors.AddRange(TestUtil.Answer(() => TestUtil.Click(f, "imageFileButton_Click"), fd =>
+                            {
+                                var fileDialog = TestUtil.Get<FileDialog>(fd, "owner");
+                                TestUtil.Get<ComboBox>(fileDialog, "fileNameComboBox").Text = file;
+                                TestUtil.Click(fileDialog, "OnClickOpenSaveButton");
+                                return DialogResult.OK;
+                            }, m => DialogResult.OK));
+                            TestUtil.Get<RadioButton>(f, "sizeRadioButton2").Checked = true;
+                        }
                         return TestUtil.Get<Button>(f, "saveButton").Enabled ? DialogResult.OK : DialogResult.Cancel;
                     });
                     w.Commit();
                 }
-                Assert.Equal("イカル|挿入する画像は文書プロパティの生成先フォルダまたは配下のフォルダ内にある必要があります。", Assert.Single(errors, m => m.StartsWith("イカル")));
-                Assert.Equal("x<img src=\"img/a.png\">", w.Page.ParagraphList[0].Text);
+                Assert.Equal(new[] { "イカル|挿入する画像は文書プロパティの生成先フォルダまたは配下のフォルダ内にある必要があります。",
+                    "イカル|a.txtは画像として読み込めません。" }, errors.Where(m => m.StartsWith("イカル")));
+                // The second pick drops the first image's size, as its empty boxes show.
+                Assert.Equal("x<img src=\"img/b.png\">", w.Page.ParagraphList[0].Text);
             }
             finally { Directory.SetCurrentDirectory(cwd); }
         }

@@ -100,12 +100,13 @@ namespace Ikaru.Tests
         }
 
         [Theory]
-        [InlineData("abcabc", "b", "bb", "abbcabbc", 2)]
-        [InlineData("abbbbc", "bb", "b", "abbc", 2)]
-        public void ReplaceAllResumesAfterTheReplacement(string text, string search, string replace, string result, int count)
+        [InlineData("abcabc", "b", "bb", "abbcabbc", 2, false)]
+        [InlineData("abbbbc", "bb", "b", "abbc", 2, false)]
+        [InlineData("abab", "(?=b)", "-", "a-ba-b", 2, true)]     // an empty match
+        public void ReplaceAllResumesAfterTheReplacement(string text, string search, string replace, string result, int count, bool regex)
         {
             w.Append(text);
-            Open(search, replace);
+            Open(search, replace, regex: regex);
             var seen = Press("replaceAllButton_Click");
             Assert.Equal(result, w.Page.ParagraphList[0].Text);
             Assert.Equal("イカル|" + count + "件置換しました", seen[1]);
