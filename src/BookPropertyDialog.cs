@@ -56,7 +56,7 @@ namespace Ikaru
             this.variableEditor.SetVariableList(this.book.VariableList);
             this.bookTitleVariableNameTextBox.Text = this.book.BookTitleVariableName;
             this.pageTitleVariableNameTextBox.Text = this.book.PageTitleVariableName;
-            this.contemtsVariableNameTextBox.Text = this.book.ContentsVariableName;
+            this.contentsVariableNameTextBox.Text = this.book.ContentsVariableName;
             this.bookIndexVariableNameTextBox.Text = this.book.BookIndexVariableName;
             this.partialIndexVariableNameTextBox.Text = this.book.PartialIndexVariableName;
             this.pageIndexVariableNameTextBox.Text = this.book.PageIndexVariableName;
@@ -66,7 +66,7 @@ namespace Ikaru
         /// Adds a tab for a new purpose. It copies Extention from the first tab, which always
         /// exists because the last tab cannot be removed.
         /// </summary>
-        private void addPurposeBbutton_Click(object sender, EventArgs e)
+        private void addPurposeButton_Click(object sender, EventArgs e)
         {
             var purpose = new Purpose();
             // -1 never matches an original position, so saving treats this purpose as new.
@@ -145,7 +145,7 @@ namespace Ikaru
             var bookTitle = bookTitleTextBox.Text.Trim();
             var bookTitleVariableName = bookTitleVariableNameTextBox.Text.Trim();
             var pageTitleVariableName = pageTitleVariableNameTextBox.Text.Trim();
-            var contentsVariableName = contemtsVariableNameTextBox.Text.Trim();
+            var contentsVariableName = contentsVariableNameTextBox.Text.Trim();
             var bookIndexVariableName = bookIndexVariableNameTextBox.Text.Trim();
             var partialIndexVariableName = partialIndexVariableNameTextBox.Text.Trim();
             var pageIndexVariableName = pageIndexVariableNameTextBox.Text.Trim();
@@ -226,7 +226,7 @@ namespace Ikaru
             // システム変数名を設定
             this.book.BookTitleVariableName = this.bookTitleVariableNameTextBox.Text.Trim();
             this.book.PageTitleVariableName = this.pageTitleVariableNameTextBox.Text.Trim();
-            this.book.ContentsVariableName = this.contemtsVariableNameTextBox.Text.Trim();
+            this.book.ContentsVariableName = this.contentsVariableNameTextBox.Text.Trim();
             this.book.BookIndexVariableName = this.bookIndexVariableNameTextBox.Text.Trim();
             this.book.PartialIndexVariableName = this.partialIndexVariableNameTextBox.Text.Trim();
             this.book.PageIndexVariableName = this.pageIndexVariableNameTextBox.Text.Trim();
@@ -258,16 +258,16 @@ namespace Ikaru
             this.pageTitleVariableNameLabel = new Label();
             this.pageIndexVariableNameTextBox = new TextBox();
             this.pageIndexVariableNameLabel = new Label();
-            this.contemtsVariableNameTextBox = new TextBox();
-            this.contemtsVariableNameLabel = new Label();
+            this.contentsVariableNameTextBox = new TextBox();
+            this.contentsVariableNameLabel = new Label();
             this.bookIndexVariableNameTextBox = new TextBox();
             this.bookIndexVariableNameLabel = new Label();
             this.noteLabel = new Label();
             this.purposeTabControl = new TabControl();
             this.tabPage1 = new TabPage();
             this.purposeControl1 = new PurposeControl();
-            this.purpuseGroupBox = new GroupBox();
-            this.addPurposeBbutton = new Button();
+            this.purposeGroupBox = new GroupBox();
+            this.addPurposeButton = new Button();
             this.variableGroupBox = new GroupBox();
             this.variablePanel = new Panel();
             this.variableEditor = new VariableEditor();
@@ -278,7 +278,7 @@ namespace Ikaru
             this.variableNameGroupBox.SuspendLayout();
             this.purposeTabControl.SuspendLayout();
             this.tabPage1.SuspendLayout();
-            this.purpuseGroupBox.SuspendLayout();
+            this.purposeGroupBox.SuspendLayout();
             this.variableGroupBox.SuspendLayout();
             this.variablePanel.SuspendLayout();
             this.headerPanel.SuspendLayout();
@@ -321,8 +321,8 @@ namespace Ikaru
             this.variableNameGroupBox.Controls.Add(this.pageTitleVariableNameLabel);
             this.variableNameGroupBox.Controls.Add(this.pageIndexVariableNameTextBox);
             this.variableNameGroupBox.Controls.Add(this.pageIndexVariableNameLabel);
-            this.variableNameGroupBox.Controls.Add(this.contemtsVariableNameTextBox);
-            this.variableNameGroupBox.Controls.Add(this.contemtsVariableNameLabel);
+            this.variableNameGroupBox.Controls.Add(this.contentsVariableNameTextBox);
+            this.variableNameGroupBox.Controls.Add(this.contentsVariableNameLabel);
             this.variableNameGroupBox.Controls.Add(this.bookIndexVariableNameTextBox);
             this.variableNameGroupBox.Controls.Add(this.bookIndexVariableNameLabel);
             this.variableNameGroupBox.Location = new System.Drawing.Point(6, 515);
@@ -376,17 +376,17 @@ namespace Ikaru
             this.pageIndexVariableNameLabel.Size = new System.Drawing.Size(91, 15);
             this.pageIndexVariableNameLabel.TabIndex = 10;
             this.pageIndexVariableNameLabel.Text = "ページ目次(*)";
-            this.contemtsVariableNameTextBox.Location = new System.Drawing.Point(133, 77);
-            this.contemtsVariableNameTextBox.Name = "contemtsVariableNameTextBox";
-            this.contemtsVariableNameTextBox.Size = new System.Drawing.Size(433, 22);
-            this.contemtsVariableNameTextBox.TabIndex = 5;
-            this.contemtsVariableNameTextBox.TextChanged += new System.EventHandler(this.requiredItem_ValueChanged);
-            this.contemtsVariableNameLabel.AutoSize = true;
-            this.contemtsVariableNameLabel.Location = new System.Drawing.Point(8, 80);
-            this.contemtsVariableNameLabel.Name = "contemtsVariableNameLabel";
-            this.contemtsVariableNameLabel.Size = new System.Drawing.Size(91, 15);
-            this.contemtsVariableNameLabel.TabIndex = 4;
-            this.contemtsVariableNameLabel.Text = "ページ内容(*)";
+            this.contentsVariableNameTextBox.Location = new System.Drawing.Point(133, 77);
+            this.contentsVariableNameTextBox.Name = "contentsVariableNameTextBox";
+            this.contentsVariableNameTextBox.Size = new System.Drawing.Size(433, 22);
+            this.contentsVariableNameTextBox.TabIndex = 5;
+            this.contentsVariableNameTextBox.TextChanged += new System.EventHandler(this.requiredItem_ValueChanged);
+            this.contentsVariableNameLabel.AutoSize = true;
+            this.contentsVariableNameLabel.Location = new System.Drawing.Point(8, 80);
+            this.contentsVariableNameLabel.Name = "contentsVariableNameLabel";
+            this.contentsVariableNameLabel.Size = new System.Drawing.Size(91, 15);
+            this.contentsVariableNameLabel.TabIndex = 4;
+            this.contentsVariableNameLabel.Text = "ページ内容(*)";
             this.bookIndexVariableNameTextBox.Location = new System.Drawing.Point(133, 105);
             this.bookIndexVariableNameTextBox.Name = "bookIndexVariableNameTextBox";
             this.bookIndexVariableNameTextBox.Size = new System.Drawing.Size(433, 22);
@@ -428,23 +428,23 @@ namespace Ikaru
             this.purposeControl1.Name = "purposeControl1";
             this.purposeControl1.Size = new System.Drawing.Size(552, 183);
             this.purposeControl1.TabIndex = 0;
-            this.purpuseGroupBox.Controls.Add(this.addPurposeBbutton);
-            this.purpuseGroupBox.Controls.Add(this.purposeTabControl);
-            this.purpuseGroupBox.Location = new System.Drawing.Point(6, 40);
-            this.purpuseGroupBox.Name = "purpuseGroupBox";
-            this.purpuseGroupBox.Size = new System.Drawing.Size(572, 235);
-            this.purpuseGroupBox.TabIndex = 2;
-            this.purpuseGroupBox.TabStop = false;
-            this.purpuseGroupBox.Text = "文書目的別設定";
-            this.addPurposeBbutton.Font = new System.Drawing.Font("MS UI Gothic", 9f, FontStyle.Regular, GraphicsUnit.Point, 128);
-            this.addPurposeBbutton.ForeColor = SystemColors.MenuHighlight;
-            this.addPurposeBbutton.Location = new System.Drawing.Point(491, 13);
-            this.addPurposeBbutton.Name = "addPurposeBbutton";
-            this.addPurposeBbutton.Size = new System.Drawing.Size(72, 24);
-            this.addPurposeBbutton.TabIndex = 1;
-            this.addPurposeBbutton.Text = "目的追加";
-            this.addPurposeBbutton.UseVisualStyleBackColor = true;
-            this.addPurposeBbutton.Click += new System.EventHandler(this.addPurposeBbutton_Click);
+            this.purposeGroupBox.Controls.Add(this.addPurposeButton);
+            this.purposeGroupBox.Controls.Add(this.purposeTabControl);
+            this.purposeGroupBox.Location = new System.Drawing.Point(6, 40);
+            this.purposeGroupBox.Name = "purposeGroupBox";
+            this.purposeGroupBox.Size = new System.Drawing.Size(572, 235);
+            this.purposeGroupBox.TabIndex = 2;
+            this.purposeGroupBox.TabStop = false;
+            this.purposeGroupBox.Text = "文書目的別設定";
+            this.addPurposeButton.Font = new System.Drawing.Font("MS UI Gothic", 9f, FontStyle.Regular, GraphicsUnit.Point, 128);
+            this.addPurposeButton.ForeColor = SystemColors.MenuHighlight;
+            this.addPurposeButton.Location = new System.Drawing.Point(491, 13);
+            this.addPurposeButton.Name = "addPurposeButton";
+            this.addPurposeButton.Size = new System.Drawing.Size(72, 24);
+            this.addPurposeButton.TabIndex = 1;
+            this.addPurposeButton.Text = "目的追加";
+            this.addPurposeButton.UseVisualStyleBackColor = true;
+            this.addPurposeButton.Click += new System.EventHandler(this.addPurposeButton_Click);
             this.variableGroupBox.Controls.Add(this.variablePanel);
             this.variableGroupBox.Location = new System.Drawing.Point(6, 281);
             this.variableGroupBox.Name = "variableGroupBox";
@@ -508,7 +508,7 @@ namespace Ikaru
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new System.Drawing.Size(584, 749);
             base.Controls.Add(this.variableGroupBox);
-            base.Controls.Add(this.purpuseGroupBox);
+            base.Controls.Add(this.purposeGroupBox);
             base.Controls.Add(this.noteLabel);
             base.Controls.Add(this.variableNameGroupBox);
             base.Controls.Add(this.button4);
@@ -529,7 +529,7 @@ namespace Ikaru
             this.variableNameGroupBox.PerformLayout();
             this.purposeTabControl.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
-            this.purpuseGroupBox.ResumeLayout(false);
+            this.purposeGroupBox.ResumeLayout(false);
             this.variableGroupBox.ResumeLayout(false);
             this.variablePanel.ResumeLayout(false);
             this.headerPanel.ResumeLayout(false);
@@ -548,8 +548,8 @@ namespace Ikaru
         private Label pageTitleVariableNameLabel;
         private TextBox pageIndexVariableNameTextBox;
         private Label pageIndexVariableNameLabel;
-        private TextBox contemtsVariableNameTextBox;
-        private Label contemtsVariableNameLabel;
+        private TextBox contentsVariableNameTextBox;
+        private Label contentsVariableNameLabel;
         private TextBox bookIndexVariableNameTextBox;
         private Label bookIndexVariableNameLabel;
         private Label noteLabel;
@@ -557,7 +557,7 @@ namespace Ikaru
         private Label partialIndexVariableNameLabel;
         private TabControl purposeTabControl;
         private TabPage tabPage1;
-        private GroupBox purpuseGroupBox;
+        private GroupBox purposeGroupBox;
         private PurposeControl purposeControl1;
         private GroupBox variableGroupBox;
         private Panel variablePanel;
@@ -566,6 +566,6 @@ namespace Ikaru
         private Label valueLabel;
         private Label nameLabel;
         private Label leftLabel;
-        private Button addPurposeBbutton;
+        private Button addPurposeButton;
     }
 }

@@ -22,7 +22,7 @@ namespace Ikaru
 		private Label sizeLabel;
 		private TextBox originWidthTextBox;
 		private TextBox originHeightTextBox;
-		private Label orignpxLabel;
+		private Label originpxLabel;
 		private Label originxLabel;
 		private Label originLabel;
 		private Label sizexLabel;
@@ -288,7 +288,7 @@ namespace Ikaru
 			this.sizeLabel = new System.Windows.Forms.Label();
 			this.originWidthTextBox = new System.Windows.Forms.TextBox();
 			this.originHeightTextBox = new System.Windows.Forms.TextBox();
-			this.orignpxLabel = new System.Windows.Forms.Label();
+			this.originpxLabel = new System.Windows.Forms.Label();
 			this.originxLabel = new System.Windows.Forms.Label();
 			this.originLabel = new System.Windows.Forms.Label();
 			this.sizexLabel = new System.Windows.Forms.Label();
@@ -408,14 +408,14 @@ namespace Ikaru
 			this.originHeightTextBox.TabIndex = 18;
 			this.originHeightTextBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
-			// orignpxLabel
+			// originpxLabel
 			// 
-			this.orignpxLabel.AutoSize = true;
-			this.orignpxLabel.Location = new System.Drawing.Point(547, 121);
-			this.orignpxLabel.Name = "orignpxLabel";
-			this.orignpxLabel.Size = new System.Drawing.Size(21, 15);
-			this.orignpxLabel.TabIndex = 19;
-			this.orignpxLabel.Text = "px";
+			this.originpxLabel.AutoSize = true;
+			this.originpxLabel.Location = new System.Drawing.Point(547, 121);
+			this.originpxLabel.Name = "originpxLabel";
+			this.originpxLabel.Size = new System.Drawing.Size(21, 15);
+			this.originpxLabel.TabIndex = 19;
+			this.originpxLabel.Text = "px";
 			// 
 			// originxLabel
 			// 
@@ -553,7 +553,7 @@ namespace Ikaru
 			this.Controls.Add(this.alternateTextBox);
 			this.Controls.Add(this.originWidthTextBox);
 			this.Controls.Add(this.alternateLabel);
-			this.Controls.Add(this.orignpxLabel);
+			this.Controls.Add(this.originpxLabel);
 			this.Controls.Add(this.imageFileLabel);
 			this.Controls.Add(this.originLabel);
 			this.Controls.Add(this.originxLabel);

@@ -9,12 +9,12 @@ namespace Ikaru
         private Ikaru.PageEditor pageEditor;
 
         private System.Windows.Forms.MenuStrip menuStrip;
-        private System.Windows.Forms.ToolStripMenuItem filepMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem fileMenuItem;
         private System.Windows.Forms.ToolStripMenuItem newFileMenuItem;
         private System.Windows.Forms.ToolStripMenuItem openFileMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator;
         private System.Windows.Forms.ToolStripMenuItem saveFileMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem saveAaFileMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveAsFileMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem printMenuItem;
         private System.Windows.Forms.ToolStripMenuItem previewMenuItem;
@@ -57,13 +57,13 @@ namespace Ikaru
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.menuStrip = new System.Windows.Forms.MenuStrip();
-            this.filepMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.fileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.newFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openRecentFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.saveFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.saveAaFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveAsFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.printMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.previewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -93,7 +93,7 @@ namespace Ikaru
             // 
             this.menuStrip.ImageScalingSize = new System.Drawing.Size(20, 20);
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.filepMenuItem,
+            this.fileMenuItem,
             this.toolMenuItem,
             this.ヘルプHToolStripMenuItem});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
@@ -102,23 +102,23 @@ namespace Ikaru
             this.menuStrip.TabIndex = 0;
             this.menuStrip.Text = "menuStrip1";
             // 
-            // filepMenuItem
+            // fileMenuItem
             // 
-            this.filepMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.openFileMenuItem,
             this.newFileMenuItem,
             this.openRecentFileMenuItem,
             this.toolStripSeparator,
             this.saveFileMenuItem,
-            this.saveAaFileMenuItem,
+            this.saveAsFileMenuItem,
             this.toolStripSeparator1,
             this.printMenuItem,
             this.previewMenuItem,
             this.toolStripSeparator9,
             this.exitMenuItem});
-            this.filepMenuItem.Name = "filepMenuItem";
-            this.filepMenuItem.Size = new System.Drawing.Size(67, 20);
-            this.filepMenuItem.Text = "ファイル(&F)";
+            this.fileMenuItem.Name = "fileMenuItem";
+            this.fileMenuItem.Size = new System.Drawing.Size(67, 20);
+            this.fileMenuItem.Text = "ファイル(&F)";
             // 
             // openFileMenuItem
             // 
@@ -167,13 +167,13 @@ namespace Ikaru
             this.saveFileMenuItem.Text = "上書き保存(&S)";
             this.saveFileMenuItem.Click += new System.EventHandler(this.saveFileMenu_Click);
             // 
-            // saveAaFileMenuItem
+            // saveAsFileMenuItem
             // 
-            this.saveAaFileMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("saveAaFileMenuItem.Image")));
-            this.saveAaFileMenuItem.Name = "saveAaFileMenuItem";
-            this.saveAaFileMenuItem.Size = new System.Drawing.Size(250, 26);
-            this.saveAaFileMenuItem.Text = "名前を付けて保存(&A)";
-            this.saveAaFileMenuItem.Click += new System.EventHandler(this.saveFileMenu_Click);
+            this.saveAsFileMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("saveAsFileMenuItem.Image")));
+            this.saveAsFileMenuItem.Name = "saveAsFileMenuItem";
+            this.saveAsFileMenuItem.Size = new System.Drawing.Size(250, 26);
+            this.saveAsFileMenuItem.Text = "名前を付けて保存(&A)";
+            this.saveAsFileMenuItem.Click += new System.EventHandler(this.saveFileMenu_Click);
             // 
             // toolStripSeparator1
             // 

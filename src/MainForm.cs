@@ -265,7 +265,7 @@ namespace Ikaru
 
             // The menu items and the page editor's save button share this handler; only the Save
             // As item always asks for a path.
-            if (sender == saveAaFileMenuItem || book.FileName == string.Empty)
+            if (sender == saveAsFileMenuItem || book.FileName == string.Empty)
             {
                 SaveFileDialog dlg = new SaveFileDialog();
                 // An unnamed book gets a default name; otherwise the dialog starts in the current

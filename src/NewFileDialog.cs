@@ -15,17 +15,17 @@ namespace Ikaru
 	{
 		private System.Windows.Forms.Label bookTitleLabel;
 		private System.Windows.Forms.TextBox bookTitleTextBox;
-		private System.Windows.Forms.TextBox templatelNameTextBox;
-		private System.Windows.Forms.Label templatelNameLable;
+		private System.Windows.Forms.TextBox templateNameTextBox;
+		private System.Windows.Forms.Label templateNameLabel;
 		private System.Windows.Forms.TextBox outputFolderTextBox;
 		private System.Windows.Forms.Label outputFolderLabel;
-		private System.Windows.Forms.Button templatelNameButton;
+		private System.Windows.Forms.Button templateNameButton;
 		private System.Windows.Forms.Button outputFolderButton;
 		private System.Windows.Forms.Button createButton;
 		private System.Windows.Forms.Button cancelButton;
 		private System.Windows.Forms.Button fileNameButton;
 		private System.Windows.Forms.TextBox fileNameTextBox;
-		private System.Windows.Forms.Label fineNameLabel;
+		private System.Windows.Forms.Label fileNameLabel;
 		private System.Windows.Forms.Label clearTemplateLabel;
 		private System.Windows.Forms.Label noteLabel;
 		private System.Windows.Forms.Label noteLabel2;
@@ -58,7 +58,7 @@ namespace Ikaru
 
 		public string TemplateName
 		{
-			get {return this.templatelNameTextBox.Text.Trim();}
+			get {return this.templateNameTextBox.Text.Trim();}
 		}
 
 		public string OutputFolder
@@ -96,13 +96,13 @@ namespace Ikaru
 		{
 			// Clearing the template needs no Create refresh, because the template is not a
 			// required field.
-			this.templatelNameTextBox.Text = "";
+			this.templateNameTextBox.Text = "";
 		}
 
-		private void templatelNameButton_Click(object sender, System.EventArgs e)
+		private void templateNameButton_Click(object sender, System.EventArgs e)
 		{
 			OpenFileDialog dialog = new OpenFileDialog();
-			dialog.FileName = this.templatelNameTextBox.Text.Trim();
+			dialog.FileName = this.templateNameTextBox.Text.Trim();
 			// With no template chosen, the dialog starts in the folder of the first recent file,
 			// if there is one.
 			if (dialog.FileName == String.Empty  &&  (SystemSetting.RecentFiles.Count > 0))
@@ -113,7 +113,7 @@ namespace Ikaru
 			dialog.Title = "テンプレートファイルを選択してください";
 			if (dialog.ShowDialog() == DialogResult.OK)
 			{
-				this.templatelNameTextBox.Text = dialog.FileName;
+				this.templateNameTextBox.Text = dialog.FileName;
 			}
 		}
 
@@ -124,9 +124,9 @@ namespace Ikaru
 			dialog.SelectedPath = this.outputFolderTextBox.Text.Trim();
 			// The start folder falls back in order: the current output folder, then the template's
 			// folder, then the folder of the first recent file.
-			if (dialog.SelectedPath == String.Empty  &&  this.templatelNameTextBox.Text.Trim() != String.Empty)
+			if (dialog.SelectedPath == String.Empty  &&  this.templateNameTextBox.Text.Trim() != String.Empty)
 			{
-				dialog.SelectedPath = Path.GetDirectoryName(this.templatelNameTextBox.Text.Trim());
+				dialog.SelectedPath = Path.GetDirectoryName(this.templateNameTextBox.Text.Trim());
 			}
 			if (dialog.SelectedPath == String.Empty  &&  (SystemSetting.RecentFiles.Count > 0))
 			{
@@ -215,17 +215,17 @@ namespace Ikaru
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(NewFileDialog));
 			this.bookTitleLabel = new System.Windows.Forms.Label();
 			this.bookTitleTextBox = new System.Windows.Forms.TextBox();
-			this.templatelNameTextBox = new System.Windows.Forms.TextBox();
-			this.templatelNameLable = new System.Windows.Forms.Label();
+			this.templateNameTextBox = new System.Windows.Forms.TextBox();
+			this.templateNameLabel = new System.Windows.Forms.Label();
 			this.outputFolderTextBox = new System.Windows.Forms.TextBox();
 			this.outputFolderLabel = new System.Windows.Forms.Label();
-			this.templatelNameButton = new System.Windows.Forms.Button();
+			this.templateNameButton = new System.Windows.Forms.Button();
 			this.outputFolderButton = new System.Windows.Forms.Button();
 			this.createButton = new System.Windows.Forms.Button();
 			this.cancelButton = new System.Windows.Forms.Button();
 			this.fileNameButton = new System.Windows.Forms.Button();
 			this.fileNameTextBox = new System.Windows.Forms.TextBox();
-			this.fineNameLabel = new System.Windows.Forms.Label();
+			this.fileNameLabel = new System.Windows.Forms.Label();
 			this.clearTemplateLabel = new System.Windows.Forms.Label();
 			this.noteLabel = new System.Windows.Forms.Label();
 			this.noteLabel2 = new System.Windows.Forms.Label();
@@ -257,22 +257,22 @@ namespace Ikaru
 			this.bookTitleTextBox.TabIndex = 1;
 			this.bookTitleTextBox.TextChanged += new System.EventHandler(this.TextBox_TextChanged);
 			// 
-			// templatelNameTextBox
+			// templateNameTextBox
 			// 
-			this.templatelNameTextBox.Location = new System.Drawing.Point(139, 100);
-			this.templatelNameTextBox.Name = "templatelNameTextBox";
-			this.templatelNameTextBox.ReadOnly = true;
-			this.templatelNameTextBox.Size = new System.Drawing.Size(398, 22);
-			this.templatelNameTextBox.TabIndex = 7;
+			this.templateNameTextBox.Location = new System.Drawing.Point(139, 100);
+			this.templateNameTextBox.Name = "templateNameTextBox";
+			this.templateNameTextBox.ReadOnly = true;
+			this.templateNameTextBox.Size = new System.Drawing.Size(398, 22);
+			this.templateNameTextBox.TabIndex = 7;
 			// 
-			// templatelNameLable
+			// templateNameLabel
 			// 
-			this.templatelNameLable.AutoSize = true;
-			this.templatelNameLable.Location = new System.Drawing.Point(14, 101);
-			this.templatelNameLable.Name = "templatelNameLable";
-			this.templatelNameLable.Size = new System.Drawing.Size(104, 15);
-			this.templatelNameLable.TabIndex = 6;
-			this.templatelNameLable.Text = "使用テンプレート";
+			this.templateNameLabel.AutoSize = true;
+			this.templateNameLabel.Location = new System.Drawing.Point(14, 101);
+			this.templateNameLabel.Name = "templateNameLabel";
+			this.templateNameLabel.Size = new System.Drawing.Size(104, 15);
+			this.templateNameLabel.TabIndex = 6;
+			this.templateNameLabel.Text = "使用テンプレート";
 			// 
 			// outputFolderTextBox
 			// 
@@ -291,15 +291,15 @@ namespace Ikaru
 			this.outputFolderLabel.TabIndex = 11;
 			this.outputFolderLabel.Text = "生成先フォルダ(*)";
 			// 
-			// templatelNameButton
+			// templateNameButton
 			// 
-			this.templatelNameButton.Location = new System.Drawing.Point(550, 97);
-			this.templatelNameButton.Name = "templatelNameButton";
-			this.templatelNameButton.Size = new System.Drawing.Size(22, 22);
-			this.templatelNameButton.TabIndex = 9;
-			this.templatelNameButton.Text = "...";
-			this.templatelNameButton.UseVisualStyleBackColor = true;
-			this.templatelNameButton.Click += new System.EventHandler(this.templatelNameButton_Click);
+			this.templateNameButton.Location = new System.Drawing.Point(550, 97);
+			this.templateNameButton.Name = "templateNameButton";
+			this.templateNameButton.Size = new System.Drawing.Size(22, 22);
+			this.templateNameButton.TabIndex = 9;
+			this.templateNameButton.Text = "...";
+			this.templateNameButton.UseVisualStyleBackColor = true;
+			this.templateNameButton.Click += new System.EventHandler(this.templateNameButton_Click);
 			// 
 			// outputFolderButton
 			// 
@@ -350,14 +350,14 @@ namespace Ikaru
 			this.fileNameTextBox.Size = new System.Drawing.Size(398, 22);
 			this.fileNameTextBox.TabIndex = 19;
 			// 
-			// fineNameLabel
+			// fileNameLabel
 			// 
-			this.fineNameLabel.AutoSize = true;
-			this.fineNameLabel.Location = new System.Drawing.Point(14, 235);
-			this.fineNameLabel.Name = "fineNameLabel";
-			this.fineNameLabel.Size = new System.Drawing.Size(112, 15);
-			this.fineNameLabel.TabIndex = 18;
-			this.fineNameLabel.Text = "文書ファイル名(*)";
+			this.fileNameLabel.AutoSize = true;
+			this.fileNameLabel.Location = new System.Drawing.Point(14, 235);
+			this.fileNameLabel.Name = "fileNameLabel";
+			this.fileNameLabel.Size = new System.Drawing.Size(112, 15);
+			this.fileNameLabel.TabIndex = 18;
+			this.fileNameLabel.Text = "文書ファイル名(*)";
 			// 
 			// clearTemplateLabel
 			// 
@@ -499,15 +499,15 @@ namespace Ikaru
 			this.Controls.Add(this.noteLabel);
 			this.Controls.Add(this.fileNameButton);
 			this.Controls.Add(this.fileNameTextBox);
-			this.Controls.Add(this.fineNameLabel);
+			this.Controls.Add(this.fileNameLabel);
 			this.Controls.Add(this.cancelButton);
 			this.Controls.Add(this.createButton);
 			this.Controls.Add(this.outputFolderButton);
-			this.Controls.Add(this.templatelNameButton);
+			this.Controls.Add(this.templateNameButton);
 			this.Controls.Add(this.outputFolderTextBox);
 			this.Controls.Add(this.outputFolderLabel);
-			this.Controls.Add(this.templatelNameTextBox);
-			this.Controls.Add(this.templatelNameLable);
+			this.Controls.Add(this.templateNameTextBox);
+			this.Controls.Add(this.templateNameLabel);
 			this.Controls.Add(this.bookTitleTextBox);
 			this.Controls.Add(this.bookTitleLabel);
 			this.Controls.Add(this.clearTemplateLabel);

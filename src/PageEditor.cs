@@ -32,7 +32,7 @@ public class PageEditor : UserControl
     private int scrollPosition = 0;
     private Brush textBackBrush;
     private Brush titleBackBrush;
-    private SearchReplaceDialog serachReplaceDialog;
+    private SearchReplaceDialog searchReplaceDialog;
 
     private IContainer components;
     private RichTextBox textBox;
@@ -158,11 +158,11 @@ public class PageEditor : UserControl
         this.textBox.LanguageOption = RichTextBoxLanguageOptions.UIFonts;
         this.textBackBrush = new SolidBrush(this.textBox.BackColor);
         this.titleBackBrush = new SolidBrush(this.titlePanel.BackColor);
-        this.serachReplaceDialog = new SearchReplaceDialog();
-        this.serachReplaceDialog.FindPreviousButtonClicked += new EventHandler(serachReplaceDialog_FindPreviousButtonClicked);
-        this.serachReplaceDialog.FindNextButtonClicked += new EventHandler(serachReplaceDialog_FindNextButtonClicked);
-        this.serachReplaceDialog.ReplaceButtonClicked += new EventHandler(serachReplaceDialog_ReplaceButtonClicked);
-        this.serachReplaceDialog.ReplaceAllButtonClicked += new EventHandler(serachReplaceDialog_ReplaceAllButtonClicked);
+        this.searchReplaceDialog = new SearchReplaceDialog();
+        this.searchReplaceDialog.FindPreviousButtonClicked += new EventHandler(searchReplaceDialog_FindPreviousButtonClicked);
+        this.searchReplaceDialog.FindNextButtonClicked += new EventHandler(searchReplaceDialog_FindNextButtonClicked);
+        this.searchReplaceDialog.ReplaceButtonClicked += new EventHandler(searchReplaceDialog_ReplaceButtonClicked);
+        this.searchReplaceDialog.ReplaceAllButtonClicked += new EventHandler(searchReplaceDialog_ReplaceAllButtonClicked);
     }
 
     public void SetFontSize(float fontSize)
@@ -611,20 +611,20 @@ public class PageEditor : UserControl
         this.UpdateTitleAndUndoMenu();
     }
 
-    private void serachReplaceDialog_FindPreviousButtonClicked(object sender, EventArgs e)
+    private void searchReplaceDialog_FindPreviousButtonClicked(object sender, EventArgs e)
     {
-        this.serachReplaceDialog_FindNextButtonClicked(this, e);
+        this.searchReplaceDialog_FindNextButtonClicked(this, e);
     }
     
-    private void serachReplaceDialog_FindNextButtonClicked(object sender, EventArgs e)
+    private void searchReplaceDialog_FindNextButtonClicked(object sender, EventArgs e)
     {
         // Find previous reuses this handler and passes this as the sender, so the direction comes
         // from the sender and not from the event arguments.
         bool previous = (sender == this);
-        string searchString = this.serachReplaceDialog.SearchString;
-        int searchRange = this.serachReplaceDialog.SearchRange;
-        bool caseSensitive = this.serachReplaceDialog.CaseSensitive;
-        bool useRegex = this.serachReplaceDialog.UseRegexCheckBox;
+        string searchString = this.searchReplaceDialog.SearchString;
+        int searchRange = this.searchReplaceDialog.SearchRange;
+        bool caseSensitive = this.searchReplaceDialog.CaseSensitive;
+        bool useRegex = this.searchReplaceDialog.UseRegexCheckBox;
 
         if (this.currentParagraph != null && this.textBox.Visible)
         {
@@ -728,15 +728,15 @@ public class PageEditor : UserControl
         ApplicationMessage.ShowInfomation("指定の検索文字列は見つかりません");
     }
 
-    private void serachReplaceDialog_ReplaceButtonClicked(object sender, EventArgs e)
+    private void searchReplaceDialog_ReplaceButtonClicked(object sender, EventArgs e)
     {
         if (this.currentParagraph != null && this.textBox.Visible)
         {
-            string searchString = this.serachReplaceDialog.SearchString;
-            string replaceString = this.serachReplaceDialog.ReplaceString;
-            int searchRange = this.serachReplaceDialog.SearchRange;
-            bool caseSensitive = this.serachReplaceDialog.CaseSensitive;
-            bool useRegex = this.serachReplaceDialog.UseRegexCheckBox;
+            string searchString = this.searchReplaceDialog.SearchString;
+            string replaceString = this.searchReplaceDialog.ReplaceString;
+            int searchRange = this.searchReplaceDialog.SearchRange;
+            bool caseSensitive = this.searchReplaceDialog.CaseSensitive;
+            bool useRegex = this.searchReplaceDialog.UseRegexCheckBox;
 
             // Replace only when the whole selection is exactly one match, so a stray selection is
             // never overwritten. The search then moves on to the next match.
@@ -745,16 +745,16 @@ public class PageEditor : UserControl
                 this.textBox.SelectedText = replaceString;
         }
 
-        this.serachReplaceDialog_FindNextButtonClicked(sender, e);
+        this.searchReplaceDialog_FindNextButtonClicked(sender, e);
     }
 
-    private void serachReplaceDialog_ReplaceAllButtonClicked(object sender, EventArgs e)
+    private void searchReplaceDialog_ReplaceAllButtonClicked(object sender, EventArgs e)
     {
-        string searchString = this.serachReplaceDialog.SearchString;
-        string replaceString = this.serachReplaceDialog.ReplaceString;
-        int searchRange = this.serachReplaceDialog.SearchRange;
-        bool caseSensitive = this.serachReplaceDialog.CaseSensitive;
-        bool useRegex = this.serachReplaceDialog.UseRegexCheckBox;
+        string searchString = this.searchReplaceDialog.SearchString;
+        string replaceString = this.searchReplaceDialog.ReplaceString;
+        int searchRange = this.searchReplaceDialog.SearchRange;
+        bool caseSensitive = this.searchReplaceDialog.CaseSensitive;
+        bool useRegex = this.searchReplaceDialog.UseRegexCheckBox;
 
         if (searchRange == 0 && this.page == null)
         {
@@ -1264,16 +1264,16 @@ public class PageEditor : UserControl
 
     private void searchMenuItem_Click(object sender, EventArgs e)
     {
-        this.serachReplaceDialog.Owner = this.FindForm();
-        this.serachReplaceDialog.UseRreplace = false;
-        this.serachReplaceDialog.Show();
+        this.searchReplaceDialog.Owner = this.FindForm();
+        this.searchReplaceDialog.UseReplace = false;
+        this.searchReplaceDialog.Show();
     }
 
     private void replaceMenuItem_Click(object sender, EventArgs e)
     {
-        this.serachReplaceDialog.Owner = this.FindForm();
-        this.serachReplaceDialog.UseRreplace = true;
-        this.serachReplaceDialog.Show();
+        this.searchReplaceDialog.Owner = this.FindForm();
+        this.searchReplaceDialog.UseReplace = true;
+        this.searchReplaceDialog.Show();
     }
 
     private void insertImageMenuItem_Click(object sender, EventArgs e)
@@ -1328,7 +1328,7 @@ public class PageEditor : UserControl
         this.textBox.Focus();
     }
 
-    private void insertPafeIndexMenuItem_Click(object sender, EventArgs e)
+    private void insertPageIndexMenuItem_Click(object sender, EventArgs e)
     {
         this.textBox.SelectedText = String.Format("[{0}]", this.bookEditor.Book.PageIndexVariableName);
         this.textBox.Focus();
@@ -1914,7 +1914,7 @@ public class PageEditor : UserControl
     /// the match lies before startIndex. The backward regex search uses RightToLeft on the text
     /// before startIndex.
     /// </summary>
-    private int[] StringSearch(string text, string serachString, int startIndex, bool caseSensitive, bool useRegex, bool previous)
+    private int[] StringSearch(string text, string searchString, int startIndex, bool caseSensitive, bool useRegex, bool previous)
     {
         if ((previous && startIndex == 0) || (!previous && startIndex >= text.Length))
             return null;
@@ -1927,13 +1927,13 @@ public class PageEditor : UserControl
             {
                 // Matching on a substring gives indexes relative to startIndex, so the offset is
                 // added back.
-                Match match = Regex.Match(text.Substring(startIndex), serachString, (RegexOptions)(caseSensitive ? 0 : RegexOptions.IgnoreCase));
+                Match match = Regex.Match(text.Substring(startIndex), searchString, (RegexOptions)(caseSensitive ? 0 : RegexOptions.IgnoreCase));
                 if (match.Success)
                     return new int[] { match.Index + startIndex, match.Length };
             }
             else
             {
-                Match match = Regex.Match(text.Substring(0, startIndex), serachString, (RegexOptions)((caseSensitive ? 0 : RegexOptions.IgnoreCase) | RegexOptions.RightToLeft));
+                Match match = Regex.Match(text.Substring(0, startIndex), searchString, (RegexOptions)((caseSensitive ? 0 : RegexOptions.IgnoreCase) | RegexOptions.RightToLeft));
                 if (match.Success)
                     return new int[] { match.Index, match.Length };
             }
@@ -1942,11 +1942,11 @@ public class PageEditor : UserControl
         {
             int index;
             if (!previous)
-                index = text.IndexOf(serachString, startIndex, caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
+                index = text.IndexOf(searchString, startIndex, caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
             else
-                index = text.LastIndexOf(serachString, startIndex - 1, caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
+                index = text.LastIndexOf(searchString, startIndex - 1, caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
             if (index >= 0)
-                return new int[] { index, serachString.Length };
+                return new int[] { index, searchString.Length };
         }
         return null;
     }
@@ -2528,7 +2528,7 @@ public class PageEditor : UserControl
         this.insertPageIndexMenuItem.Name = "insertPageIndexMenuItem";
         this.insertPageIndexMenuItem.Size = new Size(126, 22);
         this.insertPageIndexMenuItem.Text = "ページ目次";
-        this.insertPageIndexMenuItem.Click += new EventHandler(this.insertPafeIndexMenuItem_Click);
+        this.insertPageIndexMenuItem.Click += new EventHandler(this.insertPageIndexMenuItem_Click);
         // 
         // customMenuItem
         // 

@@ -26,23 +26,23 @@ namespace Ikaru
 			this.page = page;
 
 			// 動的に生成するコントロールを配列化する
-			purposelNameLablel = new System.Windows.Forms.Label[]
+			purposeNameLabel = new System.Windows.Forms.Label[]
 				{
-					this.purposelNameLablel1,
-					this.purposelNameLablel2,
-					this.purposelNameLablel3,
-					this.purposelNameLablel4,
-					this.purposelNameLablel5,
-					this.purposelNameLablel6,
+					this.purposeNameLabel1,
+					this.purposeNameLabel2,
+					this.purposeNameLabel3,
+					this.purposeNameLabel4,
+					this.purposeNameLabel5,
+					this.purposeNameLabel6,
 				};
-			templatelNameTextBox = new System.Windows.Forms.TextBox[]
+			templateNameTextBox = new System.Windows.Forms.TextBox[]
 				{
-					this.templatelNameTextBox1,
-					this.templatelNameTextBox2,
-					this.templatelNameTextBox3,
-					this.templatelNameTextBox4,
-					this.templatelNameTextBox5,
-					this.templatelNameTextBox6,
+					this.templateNameTextBox1,
+					this.templateNameTextBox2,
+					this.templateNameTextBox3,
+					this.templateNameTextBox4,
+					this.templateNameTextBox5,
+					this.templateNameTextBox6,
 				};
 			clearTemplateLabel = new System.Windows.Forms.Label[]
 				{
@@ -53,14 +53,14 @@ namespace Ikaru
 					this.clearTemplateLabel5,
 					this.clearTemplateLabel6,
 				};
-			templatelNameButton = new System.Windows.Forms.Button[]
+			templateNameButton = new System.Windows.Forms.Button[]
 				{
-					this.templatelNameButton1,
-					this.templatelNameButton2,
-					this.templatelNameButton3,
-					this.templatelNameButton4,
-					this.templatelNameButton5,
-					this.templatelNameButton6,
+					this.templateNameButton1,
+					this.templateNameButton2,
+					this.templateNameButton3,
+					this.templateNameButton4,
+					this.templateNameButton5,
+					this.templateNameButton6,
 				};
 		}
 
@@ -75,29 +75,29 @@ namespace Ikaru
 			outputFileTextBox.Text = page.OutputFileName;
 
 			// 動的生成用のコントロールを設定
-			for(int i = 0; i < this.purposelNameLablel.Length; i++)
+			for(int i = 0; i < this.purposeNameLabel.Length; i++)
 			{
 				// Rows are shown by position: row i is visible only when the book has an i-th
 				// purpose.
-				this.purposelNameLablel[i].Visible = i < this.book.PurposeList.Count;
-				this.templatelNameTextBox[i].Visible = i < this.book.PurposeList.Count;
+				this.purposeNameLabel[i].Visible = i < this.book.PurposeList.Count;
+				this.templateNameTextBox[i].Visible = i < this.book.PurposeList.Count;
 				this.clearTemplateLabel[i].Visible = i < this.book.PurposeList.Count;
-				this.templatelNameButton[i].Visible = i < this.book.PurposeList.Count;
+				this.templateNameButton[i].Visible = i < this.book.PurposeList.Count;
 
 				// TemplateNameList is read by purpose index, so the page must hold at least
 				// PurposeList.Count entries.
 				if(i < this.book.PurposeList.Count)
 				{
 					// 目的名称を取得
-					this.purposelNameLablel[i].Text = this.book.PurposeList[i].PurposeName + "用";
+					this.purposeNameLabel[i].Text = this.book.PurposeList[i].PurposeName + "用";
 
 					// テンプレートファイル名を設定
-					this.templatelNameTextBox[i].Text = this.page.TemplateNameList[i];
+					this.templateNameTextBox[i].Text = this.page.TemplateNameList[i];
 				}
 			}
 
 			// 上で見えなくなった分だけ、背景のGroupBoxとダイアログの高さを短くする
-			int downsize = (this.purposelNameLablel.Length - this.book.PurposeList.Count) * 26;
+			int downsize = (this.purposeNameLabel.Length - this.book.PurposeList.Count) * 26;
 
 			// Each template row sits 26 pixels below the previous one (20, 46, 72 …), so the group
 			// box shrinks by 26 for every unused row. With 4 purposes, 2 of the 6 rows are hidden
@@ -117,11 +117,11 @@ namespace Ikaru
 		private void PagePropertyDialog_Shown(object sender, EventArgs e)
 		{
 			// テキストボックスを最後の文字が見えるようにスクロール
-			for(int i = 0; i < this.templatelNameTextBox.Length && i < this.book.PurposeList.Count; i++)
+			for(int i = 0; i < this.templateNameTextBox.Length && i < this.book.PurposeList.Count; i++)
 			{
 				// This runs in Shown rather than Load so the text boxes are displayed before
 				// scrolling them. Only rows that carry a purpose are scrolled.
-				ShowTextTail(this.templatelNameTextBox[i]);
+				ShowTextTail(this.templateNameTextBox[i]);
 			}
 		}
 
@@ -140,21 +140,21 @@ namespace Ikaru
 			if(i < clearTemplateLabel.Length)
 			{
 				// テキストボックスをクリアする
-				this.templatelNameTextBox[i].Text = "";
+				this.templateNameTextBox[i].Text = "";
 			}
 		}
 
 		/// <summary>
 		/// テンプレートファイル名指定イベント
 		/// </summary>
-		private void templatelNameButton_Click(object sender, EventArgs e)
+		private void templateNameButton_Click(object sender, EventArgs e)
 		{
 			// クリックされたボタンを特定
 			int i = 0;
 			// All six buttons share this handler, so the row is found by matching the sender
 			// reference.
-			for(; i < templatelNameButton.Length && sender != templatelNameButton[i]; i++);
-			if(i == templatelNameButton.Length)
+			for(; i < templateNameButton.Length && sender != templateNameButton[i]; i++);
+			if(i == templateNameButton.Length)
 			{
 				return;
 			}
@@ -166,16 +166,16 @@ namespace Ikaru
 
 			// If the box already holds a template path, the dialog opens at that file. Otherwise
 			// it opens in the folder of the book's own file.
-			if(this.templatelNameTextBox[i].Text != string.Empty)
+			if(this.templateNameTextBox[i].Text != string.Empty)
 			{
 				// テンプレートファイル名が指定済みの場合は、
 				// テンプレートファイル名のファイル名とフォルダをパラメータとしてセット
 
-				dlg.FileName = Path.GetFileName(this.templatelNameTextBox[i].Text);
-				dlg.InitialDirectory = Path.GetDirectoryName(this.templatelNameTextBox[i].Text);
+				dlg.FileName = Path.GetFileName(this.templateNameTextBox[i].Text);
+				dlg.InitialDirectory = Path.GetDirectoryName(this.templateNameTextBox[i].Text);
 
 				// 拡張子を参考にフィルタを決定
-				string extension = Path.GetExtension(this.templatelNameTextBox[i].Text).ToLower();
+				string extension = Path.GetExtension(this.templateNameTextBox[i].Text).ToLower();
 				// The extension comparison is lower-case, so ".HTML" and ".Htm" also count as
 				// HTML.
 				if(extension != ".html" && extension != ".htm")
@@ -197,10 +197,10 @@ namespace Ikaru
 			if(dlg.ShowDialog() == DialogResult.OK)
 			{
 				// テンプレートファイル名を設定
-				this.templatelNameTextBox[i].Text = dlg.FileName;
+				this.templateNameTextBox[i].Text = dlg.FileName;
 
 				// テキストボックスを最後の文字が見えるようにスクロール
-				ShowTextTail(this.templatelNameTextBox[i]);
+				ShowTextTail(this.templateNameTextBox[i]);
 			}
 		}
 
@@ -228,9 +228,9 @@ namespace Ikaru
 			page.OutputFileName = this.outputFileTextBox.Text.Trim();
 			// Only rows that carry a purpose are written back. Hidden rows are never saved, and
 			// list entries past PurposeList.Count are left as they were.
-			for(int i = 0; i < this.templatelNameTextBox.Length && i < this.book.PurposeList.Count; i++)
+			for(int i = 0; i < this.templateNameTextBox.Length && i < this.book.PurposeList.Count; i++)
 			{
-				page.TemplateNameList[i] = this.templatelNameTextBox[i].Text.Trim();
+				page.TemplateNameList[i] = this.templateNameTextBox[i].Text.Trim();
 			}
 
 			// ページ変数を登録(注意:空の行は除外する)
@@ -293,7 +293,7 @@ namespace Ikaru
 			this.pageTitleLabel = new System.Windows.Forms.Label();
 			this.pageTitleTextBox = new System.Windows.Forms.TextBox();
 			this.outputFileTextBox = new System.Windows.Forms.TextBox();
-			this.outputFileLable = new System.Windows.Forms.Label();
+			this.outputFileLabel = new System.Windows.Forms.Label();
 			this.saveButton = new System.Windows.Forms.Button();
 			this.cancelButton = new System.Windows.Forms.Button();
 			this.variableGroupBox = new System.Windows.Forms.GroupBox();
@@ -306,30 +306,30 @@ namespace Ikaru
 			this.noteLabel = new System.Windows.Forms.Label();
 			this.noIndexCheckBox = new System.Windows.Forms.CheckBox();
 			this.templateNameGroupBox = new System.Windows.Forms.GroupBox();
-			this.templatelNameTextBox6 = new System.Windows.Forms.TextBox();
-			this.purposelNameLablel6 = new System.Windows.Forms.Label();
+			this.templateNameTextBox6 = new System.Windows.Forms.TextBox();
+			this.purposeNameLabel6 = new System.Windows.Forms.Label();
 			this.clearTemplateLabel6 = new System.Windows.Forms.Label();
-			this.templatelNameButton6 = new System.Windows.Forms.Button();
-			this.templatelNameTextBox5 = new System.Windows.Forms.TextBox();
-			this.purposelNameLablel5 = new System.Windows.Forms.Label();
+			this.templateNameButton6 = new System.Windows.Forms.Button();
+			this.templateNameTextBox5 = new System.Windows.Forms.TextBox();
+			this.purposeNameLabel5 = new System.Windows.Forms.Label();
 			this.clearTemplateLabel5 = new System.Windows.Forms.Label();
-			this.templatelNameButton5 = new System.Windows.Forms.Button();
-			this.templatelNameTextBox4 = new System.Windows.Forms.TextBox();
-			this.purposelNameLablel4 = new System.Windows.Forms.Label();
+			this.templateNameButton5 = new System.Windows.Forms.Button();
+			this.templateNameTextBox4 = new System.Windows.Forms.TextBox();
+			this.purposeNameLabel4 = new System.Windows.Forms.Label();
 			this.clearTemplateLabel4 = new System.Windows.Forms.Label();
-			this.templatelNameButton4 = new System.Windows.Forms.Button();
-			this.templatelNameTextBox3 = new System.Windows.Forms.TextBox();
-			this.purposelNameLablel3 = new System.Windows.Forms.Label();
+			this.templateNameButton4 = new System.Windows.Forms.Button();
+			this.templateNameTextBox3 = new System.Windows.Forms.TextBox();
+			this.purposeNameLabel3 = new System.Windows.Forms.Label();
 			this.clearTemplateLabel3 = new System.Windows.Forms.Label();
-			this.templatelNameButton3 = new System.Windows.Forms.Button();
-			this.templatelNameTextBox2 = new System.Windows.Forms.TextBox();
-			this.purposelNameLablel2 = new System.Windows.Forms.Label();
+			this.templateNameButton3 = new System.Windows.Forms.Button();
+			this.templateNameTextBox2 = new System.Windows.Forms.TextBox();
+			this.purposeNameLabel2 = new System.Windows.Forms.Label();
 			this.clearTemplateLabel2 = new System.Windows.Forms.Label();
-			this.templatelNameButton2 = new System.Windows.Forms.Button();
-			this.templatelNameTextBox1 = new System.Windows.Forms.TextBox();
-			this.purposelNameLablel1 = new System.Windows.Forms.Label();
+			this.templateNameButton2 = new System.Windows.Forms.Button();
+			this.templateNameTextBox1 = new System.Windows.Forms.TextBox();
+			this.purposeNameLabel1 = new System.Windows.Forms.Label();
 			this.clearTemplateLabel1 = new System.Windows.Forms.Label();
-			this.templatelNameButton1 = new System.Windows.Forms.Button();
+			this.templateNameButton1 = new System.Windows.Forms.Button();
 			this.variableGroupBox.SuspendLayout();
 			this.variablePanel.SuspendLayout();
 			this.headerPanel.SuspendLayout();
@@ -364,15 +364,15 @@ namespace Ikaru
 			this.outputFileTextBox.TabIndex = 4;
 			this.outputFileTextBox.TextChanged += new System.EventHandler(this.requiredItem_ValueChanged);
 			// 
-			// outputFileLable
+			// outputFileLabel
 			// 
-			this.outputFileLable.AutoSize = true;
-			this.outputFileLable.Location = new System.Drawing.Point(14, 41);
-			this.outputFileLable.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-			this.outputFileLable.Name = "outputFileLable";
-			this.outputFileLable.Size = new System.Drawing.Size(112, 15);
-			this.outputFileLable.TabIndex = 3;
-			this.outputFileLable.Text = "生成ファイル名(*)";
+			this.outputFileLabel.AutoSize = true;
+			this.outputFileLabel.Location = new System.Drawing.Point(14, 41);
+			this.outputFileLabel.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+			this.outputFileLabel.Name = "outputFileLabel";
+			this.outputFileLabel.Size = new System.Drawing.Size(112, 15);
+			this.outputFileLabel.TabIndex = 3;
+			this.outputFileLabel.Text = "生成ファイル名(*)";
 			// 
 			// saveButton
 			// 
@@ -506,30 +506,30 @@ namespace Ikaru
 			// 
 			// templateNameGroupBox
 			// 
-			this.templateNameGroupBox.Controls.Add(this.templatelNameTextBox6);
-			this.templateNameGroupBox.Controls.Add(this.purposelNameLablel6);
+			this.templateNameGroupBox.Controls.Add(this.templateNameTextBox6);
+			this.templateNameGroupBox.Controls.Add(this.purposeNameLabel6);
 			this.templateNameGroupBox.Controls.Add(this.clearTemplateLabel6);
-			this.templateNameGroupBox.Controls.Add(this.templatelNameButton6);
-			this.templateNameGroupBox.Controls.Add(this.templatelNameTextBox5);
-			this.templateNameGroupBox.Controls.Add(this.purposelNameLablel5);
+			this.templateNameGroupBox.Controls.Add(this.templateNameButton6);
+			this.templateNameGroupBox.Controls.Add(this.templateNameTextBox5);
+			this.templateNameGroupBox.Controls.Add(this.purposeNameLabel5);
 			this.templateNameGroupBox.Controls.Add(this.clearTemplateLabel5);
-			this.templateNameGroupBox.Controls.Add(this.templatelNameButton5);
-			this.templateNameGroupBox.Controls.Add(this.templatelNameTextBox4);
-			this.templateNameGroupBox.Controls.Add(this.purposelNameLablel4);
+			this.templateNameGroupBox.Controls.Add(this.templateNameButton5);
+			this.templateNameGroupBox.Controls.Add(this.templateNameTextBox4);
+			this.templateNameGroupBox.Controls.Add(this.purposeNameLabel4);
 			this.templateNameGroupBox.Controls.Add(this.clearTemplateLabel4);
-			this.templateNameGroupBox.Controls.Add(this.templatelNameButton4);
-			this.templateNameGroupBox.Controls.Add(this.templatelNameTextBox3);
-			this.templateNameGroupBox.Controls.Add(this.purposelNameLablel3);
+			this.templateNameGroupBox.Controls.Add(this.templateNameButton4);
+			this.templateNameGroupBox.Controls.Add(this.templateNameTextBox3);
+			this.templateNameGroupBox.Controls.Add(this.purposeNameLabel3);
 			this.templateNameGroupBox.Controls.Add(this.clearTemplateLabel3);
-			this.templateNameGroupBox.Controls.Add(this.templatelNameButton3);
-			this.templateNameGroupBox.Controls.Add(this.templatelNameTextBox2);
-			this.templateNameGroupBox.Controls.Add(this.purposelNameLablel2);
+			this.templateNameGroupBox.Controls.Add(this.templateNameButton3);
+			this.templateNameGroupBox.Controls.Add(this.templateNameTextBox2);
+			this.templateNameGroupBox.Controls.Add(this.purposeNameLabel2);
 			this.templateNameGroupBox.Controls.Add(this.clearTemplateLabel2);
-			this.templateNameGroupBox.Controls.Add(this.templatelNameButton2);
-			this.templateNameGroupBox.Controls.Add(this.templatelNameTextBox1);
-			this.templateNameGroupBox.Controls.Add(this.purposelNameLablel1);
+			this.templateNameGroupBox.Controls.Add(this.templateNameButton2);
+			this.templateNameGroupBox.Controls.Add(this.templateNameTextBox1);
+			this.templateNameGroupBox.Controls.Add(this.purposeNameLabel1);
 			this.templateNameGroupBox.Controls.Add(this.clearTemplateLabel1);
-			this.templateNameGroupBox.Controls.Add(this.templatelNameButton1);
+			this.templateNameGroupBox.Controls.Add(this.templateNameButton1);
 			this.templateNameGroupBox.Location = new System.Drawing.Point(6, 65);
 			this.templateNameGroupBox.Name = "templateNameGroupBox";
 			this.templateNameGroupBox.Size = new System.Drawing.Size(571, 179);
@@ -537,24 +537,24 @@ namespace Ikaru
 			this.templateNameGroupBox.TabStop = false;
 			this.templateNameGroupBox.Text = "文書目的別テンプレート";
 			// 
-			// templatelNameTextBox6
+			// templateNameTextBox6
 			// 
-			this.templatelNameTextBox6.Location = new System.Drawing.Point(133, 150);
-			this.templatelNameTextBox6.Margin = new System.Windows.Forms.Padding(2);
-			this.templatelNameTextBox6.Name = "templatelNameTextBox6";
-			this.templatelNameTextBox6.ReadOnly = true;
-			this.templatelNameTextBox6.Size = new System.Drawing.Size(398, 22);
-			this.templatelNameTextBox6.TabIndex = 21;
+			this.templateNameTextBox6.Location = new System.Drawing.Point(133, 150);
+			this.templateNameTextBox6.Margin = new System.Windows.Forms.Padding(2);
+			this.templateNameTextBox6.Name = "templateNameTextBox6";
+			this.templateNameTextBox6.ReadOnly = true;
+			this.templateNameTextBox6.Size = new System.Drawing.Size(398, 22);
+			this.templateNameTextBox6.TabIndex = 21;
 			// 
-			// purposelNameLablel6
+			// purposeNameLabel6
 			// 
-			this.purposelNameLablel6.AutoSize = true;
-			this.purposelNameLablel6.Location = new System.Drawing.Point(8, 153);
-			this.purposelNameLablel6.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-			this.purposelNameLablel6.Name = "purposelNameLablel6";
-			this.purposelNameLablel6.Size = new System.Drawing.Size(52, 15);
-			this.purposelNameLablel6.TabIndex = 20;
-			this.purposelNameLablel6.Text = "目的名";
+			this.purposeNameLabel6.AutoSize = true;
+			this.purposeNameLabel6.Location = new System.Drawing.Point(8, 153);
+			this.purposeNameLabel6.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+			this.purposeNameLabel6.Name = "purposeNameLabel6";
+			this.purposeNameLabel6.Size = new System.Drawing.Size(52, 15);
+			this.purposeNameLabel6.TabIndex = 20;
+			this.purposeNameLabel6.Text = "目的名";
 			// 
 			// clearTemplateLabel6
 			// 
@@ -568,35 +568,35 @@ namespace Ikaru
 			this.clearTemplateLabel6.Text = "x";
 			this.clearTemplateLabel6.Click += new System.EventHandler(this.clearTemplateLabel_Click);
 			// 
-			// templatelNameButton6
+			// templateNameButton6
 			// 
-			this.templatelNameButton6.Location = new System.Drawing.Point(544, 150);
-			this.templatelNameButton6.Margin = new System.Windows.Forms.Padding(2);
-			this.templatelNameButton6.Name = "templatelNameButton6";
-			this.templatelNameButton6.Size = new System.Drawing.Size(22, 22);
-			this.templatelNameButton6.TabIndex = 23;
-			this.templatelNameButton6.Text = "...";
-			this.templatelNameButton6.UseVisualStyleBackColor = true;
-			this.templatelNameButton6.Click += new System.EventHandler(this.templatelNameButton_Click);
+			this.templateNameButton6.Location = new System.Drawing.Point(544, 150);
+			this.templateNameButton6.Margin = new System.Windows.Forms.Padding(2);
+			this.templateNameButton6.Name = "templateNameButton6";
+			this.templateNameButton6.Size = new System.Drawing.Size(22, 22);
+			this.templateNameButton6.TabIndex = 23;
+			this.templateNameButton6.Text = "...";
+			this.templateNameButton6.UseVisualStyleBackColor = true;
+			this.templateNameButton6.Click += new System.EventHandler(this.templateNameButton_Click);
 			// 
-			// templatelNameTextBox5
+			// templateNameTextBox5
 			// 
-			this.templatelNameTextBox5.Location = new System.Drawing.Point(133, 124);
-			this.templatelNameTextBox5.Margin = new System.Windows.Forms.Padding(2);
-			this.templatelNameTextBox5.Name = "templatelNameTextBox5";
-			this.templatelNameTextBox5.ReadOnly = true;
-			this.templatelNameTextBox5.Size = new System.Drawing.Size(398, 22);
-			this.templatelNameTextBox5.TabIndex = 17;
+			this.templateNameTextBox5.Location = new System.Drawing.Point(133, 124);
+			this.templateNameTextBox5.Margin = new System.Windows.Forms.Padding(2);
+			this.templateNameTextBox5.Name = "templateNameTextBox5";
+			this.templateNameTextBox5.ReadOnly = true;
+			this.templateNameTextBox5.Size = new System.Drawing.Size(398, 22);
+			this.templateNameTextBox5.TabIndex = 17;
 			// 
-			// purposelNameLablel5
+			// purposeNameLabel5
 			// 
-			this.purposelNameLablel5.AutoSize = true;
-			this.purposelNameLablel5.Location = new System.Drawing.Point(8, 127);
-			this.purposelNameLablel5.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-			this.purposelNameLablel5.Name = "purposelNameLablel5";
-			this.purposelNameLablel5.Size = new System.Drawing.Size(52, 15);
-			this.purposelNameLablel5.TabIndex = 16;
-			this.purposelNameLablel5.Text = "目的名";
+			this.purposeNameLabel5.AutoSize = true;
+			this.purposeNameLabel5.Location = new System.Drawing.Point(8, 127);
+			this.purposeNameLabel5.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+			this.purposeNameLabel5.Name = "purposeNameLabel5";
+			this.purposeNameLabel5.Size = new System.Drawing.Size(52, 15);
+			this.purposeNameLabel5.TabIndex = 16;
+			this.purposeNameLabel5.Text = "目的名";
 			// 
 			// clearTemplateLabel5
 			// 
@@ -610,35 +610,35 @@ namespace Ikaru
 			this.clearTemplateLabel5.Text = "x";
 			this.clearTemplateLabel5.Click += new System.EventHandler(this.clearTemplateLabel_Click);
 			// 
-			// templatelNameButton5
+			// templateNameButton5
 			// 
-			this.templatelNameButton5.Location = new System.Drawing.Point(544, 124);
-			this.templatelNameButton5.Margin = new System.Windows.Forms.Padding(2);
-			this.templatelNameButton5.Name = "templatelNameButton5";
-			this.templatelNameButton5.Size = new System.Drawing.Size(22, 22);
-			this.templatelNameButton5.TabIndex = 19;
-			this.templatelNameButton5.Text = "...";
-			this.templatelNameButton5.UseVisualStyleBackColor = true;
-			this.templatelNameButton5.Click += new System.EventHandler(this.templatelNameButton_Click);
+			this.templateNameButton5.Location = new System.Drawing.Point(544, 124);
+			this.templateNameButton5.Margin = new System.Windows.Forms.Padding(2);
+			this.templateNameButton5.Name = "templateNameButton5";
+			this.templateNameButton5.Size = new System.Drawing.Size(22, 22);
+			this.templateNameButton5.TabIndex = 19;
+			this.templateNameButton5.Text = "...";
+			this.templateNameButton5.UseVisualStyleBackColor = true;
+			this.templateNameButton5.Click += new System.EventHandler(this.templateNameButton_Click);
 			// 
-			// templatelNameTextBox4
+			// templateNameTextBox4
 			// 
-			this.templatelNameTextBox4.Location = new System.Drawing.Point(133, 98);
-			this.templatelNameTextBox4.Margin = new System.Windows.Forms.Padding(2);
-			this.templatelNameTextBox4.Name = "templatelNameTextBox4";
-			this.templatelNameTextBox4.ReadOnly = true;
-			this.templatelNameTextBox4.Size = new System.Drawing.Size(398, 22);
-			this.templatelNameTextBox4.TabIndex = 13;
+			this.templateNameTextBox4.Location = new System.Drawing.Point(133, 98);
+			this.templateNameTextBox4.Margin = new System.Windows.Forms.Padding(2);
+			this.templateNameTextBox4.Name = "templateNameTextBox4";
+			this.templateNameTextBox4.ReadOnly = true;
+			this.templateNameTextBox4.Size = new System.Drawing.Size(398, 22);
+			this.templateNameTextBox4.TabIndex = 13;
 			// 
-			// purposelNameLablel4
+			// purposeNameLabel4
 			// 
-			this.purposelNameLablel4.AutoSize = true;
-			this.purposelNameLablel4.Location = new System.Drawing.Point(8, 101);
-			this.purposelNameLablel4.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-			this.purposelNameLablel4.Name = "purposelNameLablel4";
-			this.purposelNameLablel4.Size = new System.Drawing.Size(52, 15);
-			this.purposelNameLablel4.TabIndex = 12;
-			this.purposelNameLablel4.Text = "目的名";
+			this.purposeNameLabel4.AutoSize = true;
+			this.purposeNameLabel4.Location = new System.Drawing.Point(8, 101);
+			this.purposeNameLabel4.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+			this.purposeNameLabel4.Name = "purposeNameLabel4";
+			this.purposeNameLabel4.Size = new System.Drawing.Size(52, 15);
+			this.purposeNameLabel4.TabIndex = 12;
+			this.purposeNameLabel4.Text = "目的名";
 			// 
 			// clearTemplateLabel4
 			// 
@@ -652,35 +652,35 @@ namespace Ikaru
 			this.clearTemplateLabel4.Text = "x";
 			this.clearTemplateLabel4.Click += new System.EventHandler(this.clearTemplateLabel_Click);
 			// 
-			// templatelNameButton4
+			// templateNameButton4
 			// 
-			this.templatelNameButton4.Location = new System.Drawing.Point(544, 98);
-			this.templatelNameButton4.Margin = new System.Windows.Forms.Padding(2);
-			this.templatelNameButton4.Name = "templatelNameButton4";
-			this.templatelNameButton4.Size = new System.Drawing.Size(22, 22);
-			this.templatelNameButton4.TabIndex = 15;
-			this.templatelNameButton4.Text = "...";
-			this.templatelNameButton4.UseVisualStyleBackColor = true;
-			this.templatelNameButton4.Click += new System.EventHandler(this.templatelNameButton_Click);
+			this.templateNameButton4.Location = new System.Drawing.Point(544, 98);
+			this.templateNameButton4.Margin = new System.Windows.Forms.Padding(2);
+			this.templateNameButton4.Name = "templateNameButton4";
+			this.templateNameButton4.Size = new System.Drawing.Size(22, 22);
+			this.templateNameButton4.TabIndex = 15;
+			this.templateNameButton4.Text = "...";
+			this.templateNameButton4.UseVisualStyleBackColor = true;
+			this.templateNameButton4.Click += new System.EventHandler(this.templateNameButton_Click);
 			// 
-			// templatelNameTextBox3
+			// templateNameTextBox3
 			// 
-			this.templatelNameTextBox3.Location = new System.Drawing.Point(133, 72);
-			this.templatelNameTextBox3.Margin = new System.Windows.Forms.Padding(2);
-			this.templatelNameTextBox3.Name = "templatelNameTextBox3";
-			this.templatelNameTextBox3.ReadOnly = true;
-			this.templatelNameTextBox3.Size = new System.Drawing.Size(398, 22);
-			this.templatelNameTextBox3.TabIndex = 9;
+			this.templateNameTextBox3.Location = new System.Drawing.Point(133, 72);
+			this.templateNameTextBox3.Margin = new System.Windows.Forms.Padding(2);
+			this.templateNameTextBox3.Name = "templateNameTextBox3";
+			this.templateNameTextBox3.ReadOnly = true;
+			this.templateNameTextBox3.Size = new System.Drawing.Size(398, 22);
+			this.templateNameTextBox3.TabIndex = 9;
 			// 
-			// purposelNameLablel3
+			// purposeNameLabel3
 			// 
-			this.purposelNameLablel3.AutoSize = true;
-			this.purposelNameLablel3.Location = new System.Drawing.Point(8, 75);
-			this.purposelNameLablel3.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-			this.purposelNameLablel3.Name = "purposelNameLablel3";
-			this.purposelNameLablel3.Size = new System.Drawing.Size(52, 15);
-			this.purposelNameLablel3.TabIndex = 8;
-			this.purposelNameLablel3.Text = "目的名";
+			this.purposeNameLabel3.AutoSize = true;
+			this.purposeNameLabel3.Location = new System.Drawing.Point(8, 75);
+			this.purposeNameLabel3.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+			this.purposeNameLabel3.Name = "purposeNameLabel3";
+			this.purposeNameLabel3.Size = new System.Drawing.Size(52, 15);
+			this.purposeNameLabel3.TabIndex = 8;
+			this.purposeNameLabel3.Text = "目的名";
 			// 
 			// clearTemplateLabel3
 			// 
@@ -694,35 +694,35 @@ namespace Ikaru
 			this.clearTemplateLabel3.Text = "x";
 			this.clearTemplateLabel3.Click += new System.EventHandler(this.clearTemplateLabel_Click);
 			// 
-			// templatelNameButton3
+			// templateNameButton3
 			// 
-			this.templatelNameButton3.Location = new System.Drawing.Point(544, 72);
-			this.templatelNameButton3.Margin = new System.Windows.Forms.Padding(2);
-			this.templatelNameButton3.Name = "templatelNameButton3";
-			this.templatelNameButton3.Size = new System.Drawing.Size(22, 22);
-			this.templatelNameButton3.TabIndex = 11;
-			this.templatelNameButton3.Text = "...";
-			this.templatelNameButton3.UseVisualStyleBackColor = true;
-			this.templatelNameButton3.Click += new System.EventHandler(this.templatelNameButton_Click);
+			this.templateNameButton3.Location = new System.Drawing.Point(544, 72);
+			this.templateNameButton3.Margin = new System.Windows.Forms.Padding(2);
+			this.templateNameButton3.Name = "templateNameButton3";
+			this.templateNameButton3.Size = new System.Drawing.Size(22, 22);
+			this.templateNameButton3.TabIndex = 11;
+			this.templateNameButton3.Text = "...";
+			this.templateNameButton3.UseVisualStyleBackColor = true;
+			this.templateNameButton3.Click += new System.EventHandler(this.templateNameButton_Click);
 			// 
-			// templatelNameTextBox2
+			// templateNameTextBox2
 			// 
-			this.templatelNameTextBox2.Location = new System.Drawing.Point(133, 46);
-			this.templatelNameTextBox2.Margin = new System.Windows.Forms.Padding(2);
-			this.templatelNameTextBox2.Name = "templatelNameTextBox2";
-			this.templatelNameTextBox2.ReadOnly = true;
-			this.templatelNameTextBox2.Size = new System.Drawing.Size(398, 22);
-			this.templatelNameTextBox2.TabIndex = 5;
+			this.templateNameTextBox2.Location = new System.Drawing.Point(133, 46);
+			this.templateNameTextBox2.Margin = new System.Windows.Forms.Padding(2);
+			this.templateNameTextBox2.Name = "templateNameTextBox2";
+			this.templateNameTextBox2.ReadOnly = true;
+			this.templateNameTextBox2.Size = new System.Drawing.Size(398, 22);
+			this.templateNameTextBox2.TabIndex = 5;
 			// 
-			// purposelNameLablel2
+			// purposeNameLabel2
 			// 
-			this.purposelNameLablel2.AutoSize = true;
-			this.purposelNameLablel2.Location = new System.Drawing.Point(8, 49);
-			this.purposelNameLablel2.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-			this.purposelNameLablel2.Name = "purposelNameLablel2";
-			this.purposelNameLablel2.Size = new System.Drawing.Size(52, 15);
-			this.purposelNameLablel2.TabIndex = 4;
-			this.purposelNameLablel2.Text = "目的名";
+			this.purposeNameLabel2.AutoSize = true;
+			this.purposeNameLabel2.Location = new System.Drawing.Point(8, 49);
+			this.purposeNameLabel2.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+			this.purposeNameLabel2.Name = "purposeNameLabel2";
+			this.purposeNameLabel2.Size = new System.Drawing.Size(52, 15);
+			this.purposeNameLabel2.TabIndex = 4;
+			this.purposeNameLabel2.Text = "目的名";
 			// 
 			// clearTemplateLabel2
 			// 
@@ -736,35 +736,35 @@ namespace Ikaru
 			this.clearTemplateLabel2.Text = "x";
 			this.clearTemplateLabel2.Click += new System.EventHandler(this.clearTemplateLabel_Click);
 			// 
-			// templatelNameButton2
+			// templateNameButton2
 			// 
-			this.templatelNameButton2.Location = new System.Drawing.Point(544, 46);
-			this.templatelNameButton2.Margin = new System.Windows.Forms.Padding(2);
-			this.templatelNameButton2.Name = "templatelNameButton2";
-			this.templatelNameButton2.Size = new System.Drawing.Size(22, 22);
-			this.templatelNameButton2.TabIndex = 7;
-			this.templatelNameButton2.Text = "...";
-			this.templatelNameButton2.UseVisualStyleBackColor = true;
-			this.templatelNameButton2.Click += new System.EventHandler(this.templatelNameButton_Click);
+			this.templateNameButton2.Location = new System.Drawing.Point(544, 46);
+			this.templateNameButton2.Margin = new System.Windows.Forms.Padding(2);
+			this.templateNameButton2.Name = "templateNameButton2";
+			this.templateNameButton2.Size = new System.Drawing.Size(22, 22);
+			this.templateNameButton2.TabIndex = 7;
+			this.templateNameButton2.Text = "...";
+			this.templateNameButton2.UseVisualStyleBackColor = true;
+			this.templateNameButton2.Click += new System.EventHandler(this.templateNameButton_Click);
 			// 
-			// templatelNameTextBox1
+			// templateNameTextBox1
 			// 
-			this.templatelNameTextBox1.Location = new System.Drawing.Point(133, 20);
-			this.templatelNameTextBox1.Margin = new System.Windows.Forms.Padding(2);
-			this.templatelNameTextBox1.Name = "templatelNameTextBox1";
-			this.templatelNameTextBox1.ReadOnly = true;
-			this.templatelNameTextBox1.Size = new System.Drawing.Size(398, 22);
-			this.templatelNameTextBox1.TabIndex = 1;
+			this.templateNameTextBox1.Location = new System.Drawing.Point(133, 20);
+			this.templateNameTextBox1.Margin = new System.Windows.Forms.Padding(2);
+			this.templateNameTextBox1.Name = "templateNameTextBox1";
+			this.templateNameTextBox1.ReadOnly = true;
+			this.templateNameTextBox1.Size = new System.Drawing.Size(398, 22);
+			this.templateNameTextBox1.TabIndex = 1;
 			// 
-			// purposelNameLablel1
+			// purposeNameLabel1
 			// 
-			this.purposelNameLablel1.AutoSize = true;
-			this.purposelNameLablel1.Location = new System.Drawing.Point(8, 23);
-			this.purposelNameLablel1.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-			this.purposelNameLablel1.Name = "purposelNameLablel1";
-			this.purposelNameLablel1.Size = new System.Drawing.Size(52, 15);
-			this.purposelNameLablel1.TabIndex = 0;
-			this.purposelNameLablel1.Text = "目的名";
+			this.purposeNameLabel1.AutoSize = true;
+			this.purposeNameLabel1.Location = new System.Drawing.Point(8, 23);
+			this.purposeNameLabel1.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+			this.purposeNameLabel1.Name = "purposeNameLabel1";
+			this.purposeNameLabel1.Size = new System.Drawing.Size(52, 15);
+			this.purposeNameLabel1.TabIndex = 0;
+			this.purposeNameLabel1.Text = "目的名";
 			// 
 			// clearTemplateLabel1
 			// 
@@ -778,16 +778,16 @@ namespace Ikaru
 			this.clearTemplateLabel1.Text = "x";
 			this.clearTemplateLabel1.Click += new System.EventHandler(this.clearTemplateLabel_Click);
 			// 
-			// templatelNameButton1
+			// templateNameButton1
 			// 
-			this.templatelNameButton1.Location = new System.Drawing.Point(544, 20);
-			this.templatelNameButton1.Margin = new System.Windows.Forms.Padding(2);
-			this.templatelNameButton1.Name = "templatelNameButton1";
-			this.templatelNameButton1.Size = new System.Drawing.Size(22, 22);
-			this.templatelNameButton1.TabIndex = 3;
-			this.templatelNameButton1.Text = "...";
-			this.templatelNameButton1.UseVisualStyleBackColor = true;
-			this.templatelNameButton1.Click += new System.EventHandler(this.templatelNameButton_Click);
+			this.templateNameButton1.Location = new System.Drawing.Point(544, 20);
+			this.templateNameButton1.Margin = new System.Windows.Forms.Padding(2);
+			this.templateNameButton1.Name = "templateNameButton1";
+			this.templateNameButton1.Size = new System.Drawing.Size(22, 22);
+			this.templateNameButton1.TabIndex = 3;
+			this.templateNameButton1.Text = "...";
+			this.templateNameButton1.UseVisualStyleBackColor = true;
+			this.templateNameButton1.Click += new System.EventHandler(this.templateNameButton_Click);
 			// 
 			// PagePropertyDialog
 			// 
@@ -801,7 +801,7 @@ namespace Ikaru
 			this.Controls.Add(this.cancelButton);
 			this.Controls.Add(this.saveButton);
 			this.Controls.Add(this.outputFileTextBox);
-			this.Controls.Add(this.outputFileLable);
+			this.Controls.Add(this.outputFileLabel);
 			this.Controls.Add(this.pageTitleTextBox);
 			this.Controls.Add(this.pageTitleLabel);
 			this.Font = new System.Drawing.Font("MS UI Gothic", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
@@ -837,14 +837,14 @@ namespace Ikaru
 		private Page page;
 
 		/// <summary>
-		/// purposelNameLablelX のコントロールをコンテナ管理する配列
+		/// purposeNameLabelX のコントロールをコンテナ管理する配列
 		/// </summary>
-		private Label[] purposelNameLablel;
+		private Label[] purposeNameLabel;
 
 		/// <summary>
-		/// templatelNameTextBoxX のコントロールをコンテナ管理する配列
+		/// templateNameTextBoxX のコントロールをコンテナ管理する配列
 		/// </summary>
-		private TextBox[] templatelNameTextBox;
+		private TextBox[] templateNameTextBox;
 
 		/// <summary>
 		/// clearTemplateLabelX のコントロールをコンテナ管理する配列
@@ -852,9 +852,9 @@ namespace Ikaru
 		private Label[] clearTemplateLabel;
 
 		/// <summary>
-		/// templatelNameButtonX のコントロールをコンテナ管理する配列
+		/// templateNameButtonX のコントロールをコンテナ管理する配列
 		/// </summary>
-		private Button[] templatelNameButton;
+		private Button[] templateNameButton;
 
 		/// <summary>
 		/// デザイナ変数
@@ -864,7 +864,7 @@ namespace Ikaru
 		private System.Windows.Forms.Label pageTitleLabel;
 		private System.Windows.Forms.TextBox pageTitleTextBox;
 		private System.Windows.Forms.TextBox outputFileTextBox;
-		private System.Windows.Forms.Label outputFileLable;
+		private System.Windows.Forms.Label outputFileLabel;
 		private System.Windows.Forms.Button saveButton;
 		private System.Windows.Forms.Button cancelButton;
 		private System.Windows.Forms.GroupBox variableGroupBox;
@@ -877,29 +877,29 @@ namespace Ikaru
 		private System.Windows.Forms.Label leftLabel;
 		private System.Windows.Forms.CheckBox noIndexCheckBox;
 		private System.Windows.Forms.GroupBox templateNameGroupBox;
-		private System.Windows.Forms.TextBox templatelNameTextBox6;
-		private System.Windows.Forms.Label purposelNameLablel6;
+		private System.Windows.Forms.TextBox templateNameTextBox6;
+		private System.Windows.Forms.Label purposeNameLabel6;
 		private System.Windows.Forms.Label clearTemplateLabel6;
-		private System.Windows.Forms.Button templatelNameButton6;
-		private System.Windows.Forms.TextBox templatelNameTextBox5;
-		private System.Windows.Forms.Label purposelNameLablel5;
+		private System.Windows.Forms.Button templateNameButton6;
+		private System.Windows.Forms.TextBox templateNameTextBox5;
+		private System.Windows.Forms.Label purposeNameLabel5;
 		private System.Windows.Forms.Label clearTemplateLabel5;
-		private System.Windows.Forms.Button templatelNameButton5;
-		private System.Windows.Forms.TextBox templatelNameTextBox4;
-		private System.Windows.Forms.Label purposelNameLablel4;
+		private System.Windows.Forms.Button templateNameButton5;
+		private System.Windows.Forms.TextBox templateNameTextBox4;
+		private System.Windows.Forms.Label purposeNameLabel4;
 		private System.Windows.Forms.Label clearTemplateLabel4;
-		private System.Windows.Forms.Button templatelNameButton4;
-		private System.Windows.Forms.TextBox templatelNameTextBox3;
-		private System.Windows.Forms.Label purposelNameLablel3;
+		private System.Windows.Forms.Button templateNameButton4;
+		private System.Windows.Forms.TextBox templateNameTextBox3;
+		private System.Windows.Forms.Label purposeNameLabel3;
 		private System.Windows.Forms.Label clearTemplateLabel3;
-		private System.Windows.Forms.Button templatelNameButton3;
-		private System.Windows.Forms.TextBox templatelNameTextBox2;
-		private System.Windows.Forms.Label purposelNameLablel2;
+		private System.Windows.Forms.Button templateNameButton3;
+		private System.Windows.Forms.TextBox templateNameTextBox2;
+		private System.Windows.Forms.Label purposeNameLabel2;
 		private System.Windows.Forms.Label clearTemplateLabel2;
-		private System.Windows.Forms.Button templatelNameButton2;
-		private System.Windows.Forms.TextBox templatelNameTextBox1;
-		private System.Windows.Forms.Label purposelNameLablel1;
+		private System.Windows.Forms.Button templateNameButton2;
+		private System.Windows.Forms.TextBox templateNameTextBox1;
+		private System.Windows.Forms.Label purposeNameLabel1;
 		private System.Windows.Forms.Label clearTemplateLabel1;
-		private System.Windows.Forms.Button templatelNameButton1;
+		private System.Windows.Forms.Button templateNameButton1;
 	}
 }

@@ -12,7 +12,7 @@ namespace Ikaru
     public class SearchReplaceDialog : Form
     {
         // 置換モードで表示する場合はtrueに設定する
-        private bool useRreplace = false;
+        private bool useReplace = false;
 
         // 検索文字列や置換文字列が変更されたかを示すフラグ
         private bool modified = false;
@@ -22,31 +22,31 @@ namespace Ikaru
         /// replace mode), range, options, find buttons, replace buttons (only in replace mode), and
         /// the client height ends at the last y.
         /// </summary>
-        public bool UseRreplace
+        public bool UseReplace
         {
             set
             {
-                useRreplace = value;
-                this.Text = (useRreplace == true) ? "置換" : "検索";
+                useReplace = value;
+                this.Text = (useReplace == true) ? "置換" : "検索";
 
                 // 置換用のコンポーネントの表示/非表示を切り替える
-                replaceStringLabel.Visible = useRreplace;
-                replaceStringComboBox.Visible = useRreplace;
-                replaceButton.Visible = useRreplace;
-                replaceAllButton.Visible = useRreplace;
+                replaceStringLabel.Visible = useReplace;
+                replaceStringComboBox.Visible = useReplace;
+                replaceButton.Visible = useReplace;
+                replaceAllButton.Visible = useReplace;
 
                 // Layout starts just below the search combo box. In find mode the height is 56 +
                 // 51 + 79 + 34 = 220; replace mode adds 48 + 34 for 302.
                 int y = 56;
 
-                if (useRreplace == true)
+                if (useReplace == true)
                 {
                     replaceStringLabel.Top = y;
                     replaceStringComboBox.Top = y + 18;
                     y += 48;
                 }
 
-                searchRengeLabel.Top = y;
+                searchRangeLabel.Top = y;
                 searchRangeComboBox.Top = y + 18;
                 y += 51;
 
@@ -57,7 +57,7 @@ namespace Ikaru
                 nextButton.Top = y;
                 y += 34;
 
-                if (useRreplace == true)
+                if (useReplace == true)
                 {
                     replaceButton.Top = y;
                     replaceAllButton.Top = y;
@@ -188,7 +188,7 @@ namespace Ikaru
         /// Runs for typing and for setting SelectedIndex, so choosing a history entry also enables
         /// the buttons. An empty search string leaves all four disabled.
         /// </summary>
-        private void serachStringComboBox_TextChanged(object sender, EventArgs e)
+        private void searchStringComboBox_TextChanged(object sender, EventArgs e)
         {
             // 検索文字列の入力がされている場合だけボタンをクリックできるようにする
             bool enabled = (searchStringComboBox.Text.Length > 0);
@@ -312,7 +312,7 @@ namespace Ikaru
                 // Reselecting item 0 keeps the entered text in the box. Mono fires no TextChanged
                 // for it after clearing the box in RemoveAt, so the buttons are updated here.
                 searchStringComboBox.SelectedIndex = 0;
-                serachStringComboBox_TextChanged(this, EventArgs.Empty);
+                searchStringComboBox_TextChanged(this, EventArgs.Empty);
 
                 // 修正フラグを有効にする
                 this.modified = true;
@@ -374,7 +374,7 @@ namespace Ikaru
             this.replaceButton = new System.Windows.Forms.Button();
             this.replaceAllButton = new System.Windows.Forms.Button();
             this.searchRangeComboBox = new System.Windows.Forms.ComboBox();
-            this.searchRengeLabel = new System.Windows.Forms.Label();
+            this.searchRangeLabel = new System.Windows.Forms.Label();
             this.searchOptionGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -394,7 +394,7 @@ namespace Ikaru
             this.searchStringComboBox.Name = "searchStringComboBox";
             this.searchStringComboBox.Size = new System.Drawing.Size(302, 23);
             this.searchStringComboBox.TabIndex = 1;
-            this.searchStringComboBox.TextChanged += new System.EventHandler(this.serachStringComboBox_TextChanged);
+            this.searchStringComboBox.TextChanged += new System.EventHandler(this.searchStringComboBox_TextChanged);
             // 
             // replaceStringComboBox
             // 
@@ -500,14 +500,14 @@ namespace Ikaru
             this.searchRangeComboBox.Size = new System.Drawing.Size(302, 23);
             this.searchRangeComboBox.TabIndex = 5;
             // 
-            // searchRengeLabel
+            // searchRangeLabel
             // 
-            this.searchRengeLabel.AutoSize = true;
-            this.searchRengeLabel.Location = new System.Drawing.Point(12, 104);
-            this.searchRengeLabel.Name = "searchRengeLabel";
-            this.searchRengeLabel.Size = new System.Drawing.Size(88, 15);
-            this.searchRengeLabel.TabIndex = 4;
-            this.searchRengeLabel.Text = "検索対象(&L):";
+            this.searchRangeLabel.AutoSize = true;
+            this.searchRangeLabel.Location = new System.Drawing.Point(12, 104);
+            this.searchRangeLabel.Name = "searchRangeLabel";
+            this.searchRangeLabel.Size = new System.Drawing.Size(88, 15);
+            this.searchRangeLabel.TabIndex = 4;
+            this.searchRangeLabel.Text = "検索対象(&L):";
             // 
             // SearchReplaceDialog
             // 
@@ -515,7 +515,7 @@ namespace Ikaru
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(326, 303);
             this.Controls.Add(this.searchRangeComboBox);
-            this.Controls.Add(this.searchRengeLabel);
+            this.Controls.Add(this.searchRangeLabel);
             this.Controls.Add(this.replaceAllButton);
             this.Controls.Add(this.replaceButton);
             this.Controls.Add(this.nextButton);
@@ -552,6 +552,6 @@ namespace Ikaru
         private System.Windows.Forms.Button replaceButton;
         private System.Windows.Forms.Button replaceAllButton;
         private System.Windows.Forms.ComboBox searchRangeComboBox;
-        private System.Windows.Forms.Label searchRengeLabel;
+        private System.Windows.Forms.Label searchRangeLabel;
     }
 }

@@ -16,8 +16,8 @@ namespace Ikaru
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SystemSettingDialog));
-            this.contemtsVariableNameLabel = new System.Windows.Forms.Label();
-            this.contemtsVariableNameTextBox = new System.Windows.Forms.TextBox();
+            this.contentsVariableNameLabel = new System.Windows.Forms.Label();
+            this.contentsVariableNameTextBox = new System.Windows.Forms.TextBox();
             this.bookIndexVariableNameTextBox = new System.Windows.Forms.TextBox();
             this.bookIndexVariableNameLabel = new System.Windows.Forms.Label();
             this.saveButton = new System.Windows.Forms.Button();
@@ -39,22 +39,22 @@ namespace Ikaru
             ((System.ComponentModel.ISupportInitialize)(this.fontSizeNumericUpDown)).BeginInit();
             this.SuspendLayout();
             // 
-            // contemtsVariableNameLabel
+            // contentsVariableNameLabel
             // 
-            this.contemtsVariableNameLabel.AutoSize = true;
-            this.contemtsVariableNameLabel.Location = new System.Drawing.Point(15, 224);
-            this.contemtsVariableNameLabel.Name = "contemtsVariableNameLabel";
-            this.contemtsVariableNameLabel.Size = new System.Drawing.Size(73, 15);
-            this.contemtsVariableNameLabel.TabIndex = 5;
-            this.contemtsVariableNameLabel.Text = "ページ内容";
+            this.contentsVariableNameLabel.AutoSize = true;
+            this.contentsVariableNameLabel.Location = new System.Drawing.Point(15, 224);
+            this.contentsVariableNameLabel.Name = "contentsVariableNameLabel";
+            this.contentsVariableNameLabel.Size = new System.Drawing.Size(73, 15);
+            this.contentsVariableNameLabel.TabIndex = 5;
+            this.contentsVariableNameLabel.Text = "ページ内容";
             // 
-            // contemtsVariableNameTextBox
+            // contentsVariableNameTextBox
             // 
-            this.contemtsVariableNameTextBox.Location = new System.Drawing.Point(108, 221);
-            this.contemtsVariableNameTextBox.Name = "contemtsVariableNameTextBox";
-            this.contemtsVariableNameTextBox.Size = new System.Drawing.Size(443, 22);
-            this.contemtsVariableNameTextBox.TabIndex = 6;
-            this.contemtsVariableNameTextBox.TextChanged += new System.EventHandler(this.variableNameTextBox_TextChanged);
+            this.contentsVariableNameTextBox.Location = new System.Drawing.Point(108, 221);
+            this.contentsVariableNameTextBox.Name = "contentsVariableNameTextBox";
+            this.contentsVariableNameTextBox.Size = new System.Drawing.Size(443, 22);
+            this.contentsVariableNameTextBox.TabIndex = 6;
+            this.contentsVariableNameTextBox.TextChanged += new System.EventHandler(this.variableNameTextBox_TextChanged);
             // 
             // bookIndexVariableNameTextBox
             // 
@@ -106,8 +106,8 @@ namespace Ikaru
             this.variableNameGroupBox.Controls.Add(this.variableNameNoteLabel);
             this.variableNameGroupBox.Controls.Add(this.pageIndexVariableNameTextBox);
             this.variableNameGroupBox.Controls.Add(this.pageIndexVariableNameLabel);
-            this.variableNameGroupBox.Controls.Add(this.contemtsVariableNameTextBox);
-            this.variableNameGroupBox.Controls.Add(this.contemtsVariableNameLabel);
+            this.variableNameGroupBox.Controls.Add(this.contentsVariableNameTextBox);
+            this.variableNameGroupBox.Controls.Add(this.contentsVariableNameLabel);
             this.variableNameGroupBox.Controls.Add(this.bookIndexVariableNameTextBox);
             this.variableNameGroupBox.Controls.Add(this.bookIndexVariableNameLabel);
             this.variableNameGroupBox.Location = new System.Drawing.Point(6, 12);
@@ -262,8 +262,8 @@ namespace Ikaru
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.Label contemtsVariableNameLabel;
-        private System.Windows.Forms.TextBox contemtsVariableNameTextBox;
+        private System.Windows.Forms.Label contentsVariableNameLabel;
+        private System.Windows.Forms.TextBox contentsVariableNameTextBox;
         private System.Windows.Forms.TextBox bookIndexVariableNameTextBox;
         private System.Windows.Forms.Label bookIndexVariableNameLabel;
         private System.Windows.Forms.Button saveButton;

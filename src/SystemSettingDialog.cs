@@ -19,7 +19,7 @@ namespace Ikaru
         {
             this.bookTitleVariableNameTextBox.Text = SystemSetting.BookTitleVariableName;
             this.pageTitleVariableNameTextBox.Text = SystemSetting.PageTitleVariableName;
-            this.contemtsVariableNameTextBox.Text = SystemSetting.ContentsVariableName;
+            this.contentsVariableNameTextBox.Text = SystemSetting.ContentsVariableName;
             this.bookIndexVariableNameTextBox.Text = SystemSetting.BookIndexVariableName;
             this.partialIndexVariableNameTextBox.Text = SystemSetting.PartialIndexVariableName;
             this.pageIndexVariableNameTextBox.Text = SystemSetting.PageIndexVariableName;
@@ -36,7 +36,7 @@ namespace Ikaru
             // システム変数名を保存するボタンの有効・無効
             string bookTitleVariableName = this.bookTitleVariableNameTextBox.Text.Trim();
             string pageTitleVariableName = this.pageTitleVariableNameTextBox.Text.Trim();
-            string contentsVariableName = this.contemtsVariableNameTextBox.Text.Trim();
+            string contentsVariableName = this.contentsVariableNameTextBox.Text.Trim();
             string bookIndexVariableName = this.bookIndexVariableNameTextBox.Text.Trim();
             string partialIndexVariableName = this.partialIndexVariableNameTextBox.Text.Trim();
             string pageIndexVariableName = this.pageIndexVariableNameTextBox.Text.Trim();
@@ -51,7 +51,7 @@ namespace Ikaru
             // Values are trimmed again so stored names match what the check above tested.
             SystemSetting.BookTitleVariableName = this.bookTitleVariableNameTextBox.Text.Trim();
             SystemSetting.PageTitleVariableName = this.pageTitleVariableNameTextBox.Text.Trim();
-            SystemSetting.ContentsVariableName = this.contemtsVariableNameTextBox.Text.Trim();
+            SystemSetting.ContentsVariableName = this.contentsVariableNameTextBox.Text.Trim();
             SystemSetting.BookIndexVariableName = this.bookIndexVariableNameTextBox.Text.Trim();
             SystemSetting.PartialIndexVariableName = this.partialIndexVariableNameTextBox.Text.Trim();
             SystemSetting.PageIndexVariableName = this.pageIndexVariableNameTextBox.Text.Trim();

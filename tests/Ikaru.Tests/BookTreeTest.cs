@@ -270,7 +270,7 @@ namespace Ikaru.Tests
                 Books.Select(form, "A");
                 TestUtil.Answer(() => TestUtil.Click(Books.Editor(form), "propertyMenuItem_Click"), f =>
                 {
-                    shown = TestUtil.Get<TextBox>(f, "templatelNameTextBox1").Text;
+                    shown = TestUtil.Get<TextBox>(f, "templateNameTextBox1").Text;
                     TestUtil.Get<TextBox>(f, "pageTitleTextBox").Text = " 新題 ";
                     var output = TestUtil.Get<TextBox>(f, "outputFileTextBox");
                     output.Text = " ";

@@ -36,7 +36,7 @@ namespace Ikaru.Tests
                     var create = TestUtil.Get<Button>(f, "createButton");
                     Box("outputFolderTextBox").Text = dir;
                     Box("fileNameTextBox").Text = dir + "/野鳥.book";
-                    Box("templatelNameTextBox").Text = dir + "/t.html";
+                    Box("templateNameTextBox").Text = dir + "/t.html";
                     Box("bookTitleTextBox").Text = " 野鳥 ";
                     enabled.Add(create.Enabled);
                     Box("extentionTextBox").Text = " ";
@@ -112,7 +112,7 @@ namespace Ikaru.Tests
                 ((Page)Books.Tree(form).Nodes[0].Nodes[0].Tag).TemplateNameList[0] = template;
                 Save(form, "saveFileMenuItem", Books.PickFile(Path.Combine(dir, "a.book")));
                 Assert.Equal(template, TemplateAfterLoad(Path.Combine(dir, "a.book")));
-                Save(form, "saveAaFileMenuItem", Books.PickFile(other));
+                Save(form, "saveAsFileMenuItem", Books.PickFile(other));
                 Assert.Equal((template, other), (TemplateAfterLoad(other), Books.Book(form).FileName));
             }
             finally { TestUtil.CloseMainForm(form); }
@@ -155,7 +155,7 @@ namespace Ikaru.Tests
             {
                 TestUtil.Answer(() => TestUtil.Click(form, "optionMenuItem_Click"), f =>
                 {
-                    var name = TestUtil.Get<TextBox>(f, "contemtsVariableNameTextBox");
+                    var name = TestUtil.Get<TextBox>(f, "contentsVariableNameTextBox");
                     var save = TestUtil.Get<Button>(f, "saveButton");
                     name.Text = " ";
                     blankEnables = save.Enabled;

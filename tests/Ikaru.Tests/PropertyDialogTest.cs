@@ -48,7 +48,7 @@ namespace Ikaru.Tests
                     Item<TextBox>(web, "extentionTextBox").Text = "html";
                     Assert.True(save.Enabled);
 
-                    Item<Button>(dialog, "addPurposeBbutton").PerformClick();
+                    Item<Button>(dialog, "addPurposeButton").PerformClick();
                     var print = (PurposeControl)tabs.TabPages[1].Controls[0];
                     Item<TextBox>(print, "purposeNameTextBox").Text = " 印刷 ";
                     Assert.Equal("印刷", tabs.TabPages[1].Text);

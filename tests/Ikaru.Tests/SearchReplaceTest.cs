@@ -18,7 +18,7 @@ namespace Ikaru.Tests
         {
             TestUtil.Click(w.Editor, replace == null ? "searchMenuItem_Click" : "replaceMenuItem_Click");
             Application.DoEvents();
-            dialog = TestUtil.Get<SearchReplaceDialog>(w.Editor, "serachReplaceDialog");
+            dialog = TestUtil.Get<SearchReplaceDialog>(w.Editor, "searchReplaceDialog");
             TestUtil.Get<ComboBox>(dialog, "searchStringComboBox").Text = search;
             if (replace != null) TestUtil.Get<ComboBox>(dialog, "replaceStringComboBox").Text = replace;
             TestUtil.Get<ComboBox>(dialog, "searchRangeComboBox").SelectedIndex = range;
