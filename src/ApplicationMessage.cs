@@ -12,7 +12,7 @@ namespace Ikaru
 		/// <summary>
 		/// 情報を表示する
 		/// </summary>
-		public static void ShowInfomation(string message)
+		public static void ShowInformation(string message)
 		{
 			MessageBox.Show(message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}

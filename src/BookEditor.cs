@@ -673,7 +673,7 @@ public partial class BookEditor : UserControl
                 if (uploadFile(fileName))
                 {
                     browseWebHtml(fileName);
-                    ApplicationMessage.ShowInfomation(string.Format("{0}を作成しWEBにアップロードしました", fileName));
+                    ApplicationMessage.ShowInformation(string.Format("{0}を作成しWEBにアップロードしました", fileName));
                 }
             }
             else
@@ -753,7 +753,7 @@ public partial class BookEditor : UserControl
         else
         {
             browseLocalHtml(fileName);
-            ApplicationMessage.ShowInfomation(string.Format("{0}件のHTMLファイル生成しました", nodeList.Count));
+            ApplicationMessage.ShowInformation(string.Format("{0}件のHTMLファイル生成しました", nodeList.Count));
         }
     }
 
@@ -793,7 +793,7 @@ public partial class BookEditor : UserControl
 
         if (uploadFile(fileName))
         {
-            ApplicationMessage.ShowInfomation(string.Format("{0}をWEBにアップロードしました", fileName));
+            ApplicationMessage.ShowInformation(string.Format("{0}をWEBにアップロードしました", fileName));
         }
     }
 
@@ -1070,7 +1070,7 @@ public partial class BookEditor : UserControl
         }
 
         string templateBody;
-        Encoding templateEncording;
+        Encoding templateEncoding;
         if (templateName != string.Empty)
         {
             if (!File.Exists(templateName))
@@ -1091,12 +1091,12 @@ public partial class BookEditor : UserControl
             {
                 match = Regex.Match(ascii, @"<meta\s+[^>]*charset\s*=\s*""([-_\w]+)""", RegexOptions.IgnoreCase);
             }
-            templateEncording = Encoding.GetEncoding(match.Success ? match.Groups[1].Value : "shift-jis");
-            templateBody = templateEncording.GetString(body);
+            templateEncoding = Encoding.GetEncoding(match.Success ? match.Groups[1].Value : "shift-jis");
+            templateBody = templateEncoding.GetString(body);
         }
         else
         {
-            templateEncording = Encoding.UTF8;
+            templateEncoding = Encoding.UTF8;
             // The default template carries a fixed placeholder token, which is renamed to the
             // book's contents variable name so that the replacement below finds it.
             templateBody = defaultTemplate.Replace("ページ内容", book.ContentsVariableName);
@@ -1130,7 +1130,7 @@ public partial class BookEditor : UserControl
             Directory.CreateDirectory(outputDir);
             // WriteAllLines appends a line break after the body. The file is written in the same
             // encoding the template was read with, so the meta charset stays truthful.
-            File.WriteAllLines(outputPath, new string[] { body2 }, templateEncording);
+            File.WriteAllLines(outputPath, new string[] { body2 }, templateEncoding);
         }
         catch (Exception ex)
         {

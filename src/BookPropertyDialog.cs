@@ -27,7 +27,7 @@ namespace Ikaru
             this.InitializeComponent();
             this.book = book;
         }
-        private void BookSettingDialog_Load(object sender, EventArgs e)
+        private void BookPropertyDialog_Load(object sender, EventArgs e)
         {
             this.bookTitleTextBox.Text = this.book.BookTitle;
             // Clears the single design-time tab so that only the book's purposes appear.
@@ -524,7 +524,7 @@ namespace Ikaru
             base.ShowInTaskbar = false;
             base.StartPosition = FormStartPosition.CenterParent;
             this.Text = "文書のプロパティ";
-            base.Load += new System.EventHandler(this.BookSettingDialog_Load);
+            base.Load += new System.EventHandler(this.BookPropertyDialog_Load);
             this.variableNameGroupBox.ResumeLayout(false);
             this.variableNameGroupBox.PerformLayout();
             this.purposeTabControl.ResumeLayout(false);

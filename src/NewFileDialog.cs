@@ -86,7 +86,7 @@ namespace Ikaru
 		/// These defaults raise TextChanged, but Create stays disabled because the title and both
 		/// paths are still empty.
 		/// </summary>
-		private void BookSettingDialog_Load(object sender, System.EventArgs e)
+		private void NewFileDialog_Load(object sender, System.EventArgs e)
 		{
 			this.purposeNameTextBox.Text = "Web";
 			this.extentionTextBox.Text = "html";
@@ -521,7 +521,7 @@ namespace Ikaru
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "新規作成";
-			this.Load += new System.EventHandler(this.BookSettingDialog_Load);
+			this.Load += new System.EventHandler(this.NewFileDialog_Load);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 

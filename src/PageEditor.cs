@@ -23,7 +23,7 @@ public class PageEditor : UserControl
     private TreeNode pageNode;
     private Page page;
     private Paragraph currentParagraph;
-    private bool eventSurpress = false;
+    private bool eventSuppress = false;
     private bool showID;
     private bool showStyle;
     private int editKind = 0;
@@ -293,7 +293,7 @@ public class PageEditor : UserControl
 
     private void titleTextBox_TextChanged(object sender, EventArgs e)
     {
-        if (this.pageNode == null || this.eventSurpress)
+        if (this.pageNode == null || this.eventSuppress)
             return;
         this.pageNode.Text = this.titleTextBox.Text.Trim();
         this.UpdateTitleAndUndoMenu();
@@ -413,11 +413,11 @@ public class PageEditor : UserControl
             case Keys.Down:
                 if (this.currentParagraph == null)
                     break;
-                Paragraph newPragraph = this.FindNextParagraph(this.page, this.currentParagraph, false, e.KeyCode == Keys.Up);
-                if (newPragraph != null)
+                Paragraph newParagraph = this.FindNextParagraph(this.page, this.currentParagraph, false, e.KeyCode == Keys.Up);
+                if (newParagraph != null)
                 {
                     this.RedrawParagraph(this.currentParagraph);
-                    this.currentParagraph = newPragraph;
+                    this.currentParagraph = newParagraph;
                     this.RedrawParagraph(this.currentParagraph);
                     this.EnsureVisible(this.currentParagraph);
                 }
@@ -533,11 +533,11 @@ public class PageEditor : UserControl
                 {
                     // The character position must be read before BeginEdit, because BeginEdit may
                     // scroll and so move the paragraph under the pointer.
-                    int charactorPosition = this.GetCharactorPosition(this.currentParagraph, hitTest, e.Location);
+                    int characterPosition = this.GetCharacterPosition(this.currentParagraph, hitTest, e.Location);
                     this.BeginEdit(hitTest, true);
-                    if (charactorPosition == -1)
-                        charactorPosition = this.GetTextBoxText(this.currentParagraph, hitTest).Length;
-                    this.textBox.SelectionStart = charactorPosition;
+                    if (characterPosition == -1)
+                        characterPosition = this.GetTextBoxText(this.currentParagraph, hitTest).Length;
+                    this.textBox.SelectionStart = characterPosition;
                     this.textBox.SelectionLength = 0;
                 }
             }
@@ -584,7 +584,7 @@ public class PageEditor : UserControl
 
     private void textBox_TextChanged(object sender, EventArgs e)
     {
-        if (this.editKind == 0 || !this.textBox.Visible || this.eventSurpress)
+        if (this.editKind == 0 || !this.textBox.Visible || this.eventSuppress)
             return;
 
         if (this.editKind == 1)
@@ -624,7 +624,7 @@ public class PageEditor : UserControl
         string searchString = this.searchReplaceDialog.SearchString;
         int searchRange = this.searchReplaceDialog.SearchRange;
         bool caseSensitive = this.searchReplaceDialog.CaseSensitive;
-        bool useRegex = this.searchReplaceDialog.UseRegexCheckBox;
+        bool useRegex = this.searchReplaceDialog.UseRegex;
 
         if (this.currentParagraph != null && this.textBox.Visible)
         {
@@ -681,7 +681,7 @@ public class PageEditor : UserControl
         // value goes on through the following pages of the document.
         if (searchRange == 0)
         {
-            ApplicationMessage.ShowInfomation("指定の検索文字列は見つかりません");
+            ApplicationMessage.ShowInformation("指定の検索文字列は見つかりません");
             return;
         }
 
@@ -725,7 +725,7 @@ public class PageEditor : UserControl
                 break;
         }
 
-        ApplicationMessage.ShowInfomation("指定の検索文字列は見つかりません");
+        ApplicationMessage.ShowInformation("指定の検索文字列は見つかりません");
     }
 
     private void searchReplaceDialog_ReplaceButtonClicked(object sender, EventArgs e)
@@ -736,7 +736,7 @@ public class PageEditor : UserControl
             string replaceString = this.searchReplaceDialog.ReplaceString;
             int searchRange = this.searchReplaceDialog.SearchRange;
             bool caseSensitive = this.searchReplaceDialog.CaseSensitive;
-            bool useRegex = this.searchReplaceDialog.UseRegexCheckBox;
+            bool useRegex = this.searchReplaceDialog.UseRegex;
 
             // Replace only when the whole selection is exactly one match, so a stray selection is
             // never overwritten. The search then moves on to the next match.
@@ -754,7 +754,7 @@ public class PageEditor : UserControl
         string replaceString = this.searchReplaceDialog.ReplaceString;
         int searchRange = this.searchReplaceDialog.SearchRange;
         bool caseSensitive = this.searchReplaceDialog.CaseSensitive;
-        bool useRegex = this.searchReplaceDialog.UseRegexCheckBox;
+        bool useRegex = this.searchReplaceDialog.UseRegex;
 
         if (searchRange == 0 && this.page == null)
         {
@@ -813,9 +813,9 @@ public class PageEditor : UserControl
         this.RecalcLayout();
         this.UpdateTitleAndUndoMenu();
         if (count == 0)
-            ApplicationMessage.ShowInfomation("指定の検索文字列は見つかりません");
+            ApplicationMessage.ShowInformation("指定の検索文字列は見つかりません");
         else
-            ApplicationMessage.ShowInfomation(String.Format("{0}件置換しました", count));
+            ApplicationMessage.ShowInformation(String.Format("{0}件置換しました", count));
     }
 
     private void saveButton_Click(object sender, EventArgs e)
@@ -1012,16 +1012,16 @@ public class PageEditor : UserControl
         if (this.currentParagraph == null || this.currentParagraph.Parent == null)
             return;
         this.EndEdit();
-        Paragraph parentPragraph = this.currentParagraph.Parent;
+        Paragraph parentParagraph = this.currentParagraph.Parent;
         int index = this.currentParagraph.Index;
         bool newBundle = true;
         // Outdenting keeps document order. Every later sibling is first moved to the end of the
         // current paragraph's own children, and then the current paragraph is placed right after
         // its old parent. Only the first move opens a new undo bundle, so the whole outdent undoes
         // in one step.
-        while (parentPragraph.ParagraphList.Count > index + 1)
+        while (parentParagraph.ParagraphList.Count > index + 1)
         {
-            Paragraph p = parentPragraph.ParagraphList[index + 1];
+            Paragraph p = parentParagraph.ParagraphList[index + 1];
             // Index is set by hand because no relayout runs between these moves. Without it,
             // MoveParagraph would read the position p had before the earlier siblings were taken
             // out and would remove the wrong entry.
@@ -1031,7 +1031,7 @@ public class PageEditor : UserControl
         }
         // newBundle is still true here only when there were no later siblings, so this move then
         // opens the bundle itself.
-        this.MoveParagraph(parentPragraph.Parent, parentPragraph.Index + 1, this.currentParagraph, newBundle);
+        this.MoveParagraph(parentParagraph.Parent, parentParagraph.Index + 1, this.currentParagraph, newBundle);
         this.RecalcLayout();
     }
 
@@ -1044,8 +1044,8 @@ public class PageEditor : UserControl
         // children together with its whole subtree. Index 0 is refused because there is no
         // previous sibling.
         List<Paragraph> pl = (this.currentParagraph.Parent == null) ? this.page.ParagraphList : this.currentParagraph.Parent.ParagraphList;
-        Paragraph newParentPragraph = pl[this.currentParagraph.Index - 1];
-        this.MoveParagraph(newParentPragraph, newParentPragraph.ParagraphList.Count, this.currentParagraph, true);
+        Paragraph newParentParagraph = pl[this.currentParagraph.Index - 1];
+        this.MoveParagraph(newParentParagraph, newParentParagraph.ParagraphList.Count, this.currentParagraph, true);
         this.RecalcLayout();
     }
 
@@ -1055,17 +1055,17 @@ public class PageEditor : UserControl
             return;
         this.EndEdit();
         List<Paragraph> pl = (this.currentParagraph.Parent == null) ? this.page.ParagraphList : this.currentParagraph.Parent.ParagraphList;
-        Paragraph newParentPragraph = pl[this.currentParagraph.Index - 1];
+        Paragraph newParentParagraph = pl[this.currentParagraph.Index - 1];
         // The paragraph first becomes the last child of its previous sibling. Then its own
         // children are lifted to sit right after it, so only this one paragraph is indented.
-        this.MoveParagraph(newParentPragraph, newParentPragraph.ParagraphList.Count, this.currentParagraph, true);
-        int index =  newParentPragraph.ParagraphList.Count;
+        this.MoveParagraph(newParentParagraph, newParentParagraph.ParagraphList.Count, this.currentParagraph, true);
+        int index =  newParentParagraph.ParagraphList.Count;
         // Children are taken from the end and all inserted at the same index, which keeps their
         // original order. For example, children A and B with index 3 insert B at 3 and then A at
         // 3, giving A, B. Walking from the end also keeps the stale Parent and Index values of the
         // children still left valid.
         for (int i = this.currentParagraph.ParagraphList.Count - 1; i >= 0; i--)
-            this.MoveParagraph(newParentPragraph, index, this.currentParagraph.ParagraphList[i], false);
+            this.MoveParagraph(newParentParagraph, index, this.currentParagraph.ParagraphList[i], false);
         this.RecalcLayout();
     }
 
@@ -1578,7 +1578,7 @@ public class PageEditor : UserControl
 
     /// <summary>
     /// Opens the overlay editor for editKind: 1 is text (multiline), 2 is ID and 3 is style.
-    /// eventSurpress keeps the initial Text assignment from running the TextChanged relayout.
+    /// eventSuppress keeps the initial Text assignment from running the TextChanged relayout.
     /// Scroll bars stay off while the box is resized and are turned back on only for text.
     /// </summary>
     private void BeginEdit(int editKind, bool setText)
@@ -1587,7 +1587,7 @@ public class PageEditor : UserControl
             return;
 
         this.editKind = editKind;
-        this.eventSurpress = true;
+        this.eventSuppress = true;
         this.EnsureVisible(this.currentParagraph);
         this.textBox.ScrollBars = RichTextBoxScrollBars.None;
         this.textBox.Multiline = (editKind == 1);
@@ -1600,7 +1600,7 @@ public class PageEditor : UserControl
         if (editKind == 1)
             this.textBox.ScrollBars = RichTextBoxScrollBars.Vertical;
         this.textBox.Focus();
-        this.eventSurpress = false;
+        this.eventSuppress = false;
         this.UpdateTitleAndUndoMenu();
     }
     
@@ -1672,13 +1672,13 @@ public class PageEditor : UserControl
         this.UpdateTitleAndUndoMenu();
     }
 
-    public void RemoveParagraph(Paragraph parentParagraph, int index, Paragraph Paragraph, bool newBundle)
+    public void RemoveParagraph(Paragraph parentParagraph, int index, Paragraph paragraph, bool newBundle)
     {
         if (parentParagraph == null)
             this.page.ParagraphList.RemoveAt(index);
         else
             parentParagraph.ParagraphList.RemoveAt(index);
-        this.page.UndoManager.AddOperation(OperationType.RemoveParagraph, parentParagraph, index, Paragraph, newBundle);
+        this.page.UndoManager.AddOperation(OperationType.RemoveParagraph, parentParagraph, index, paragraph, newBundle);
         this.UpdateTitleAndUndoMenu();
     }
 
@@ -1690,22 +1690,22 @@ public class PageEditor : UserControl
     /// lowered. For example, moving from 1 with index 3 inserts at 2, and moving from 2 with index
     /// 3 becomes 2 and returns, because that is no move.
     /// </summary>
-    private void MoveParagraph(Paragraph parentParagraph, int index, Paragraph Paragraph, bool newBundle)
+    private void MoveParagraph(Paragraph parentParagraph, int index, Paragraph paragraph, bool newBundle)
     {
-        if (Paragraph.Parent == parentParagraph)
+        if (paragraph.Parent == parentParagraph)
         {
-            if (index > Paragraph.Index)
+            if (index > paragraph.Index)
             {
                 index--;
-                if (index == Paragraph.Index)
+                if (index == paragraph.Index)
                     return;
             }
         }
         // Take Index and Parent before the list is changed. They are refreshed only by
         // SetParentAndSiblings during RecalcLayout, so after the removal they describe the old
         // position, which is exactly what the RemoveParagraph record needs.
-        int removeIndex = Paragraph.Index;
-        Paragraph removeParent = Paragraph.Parent;
+        int removeIndex = paragraph.Index;
+        Paragraph removeParent = paragraph.Parent;
 
         if (removeParent == null)
             this.page.ParagraphList.RemoveAt(removeIndex);
@@ -1713,22 +1713,22 @@ public class PageEditor : UserControl
             removeParent.ParagraphList.RemoveAt(removeIndex);
 
         if (parentParagraph == null)
-            this.page.ParagraphList.Insert(index, Paragraph);
+            this.page.ParagraphList.Insert(index, paragraph);
         else
-            parentParagraph.ParagraphList.Insert(index, Paragraph);
+            parentParagraph.ParagraphList.Insert(index, paragraph);
 
         // The remove entry must come before the insert entry. Undo walks a bundle backwards, so
         // the insert is undone first and the paragraph goes back to removeIndex in the list it
         // came from.
-        this.page.UndoManager.AddOperation(OperationType.RemoveParagraph, removeParent, removeIndex, Paragraph, newBundle);
-        this.page.UndoManager.AddOperation(OperationType.InsertParagraph, parentParagraph, index, Paragraph, false);
+        this.page.UndoManager.AddOperation(OperationType.RemoveParagraph, removeParent, removeIndex, paragraph, newBundle);
+        this.page.UndoManager.AddOperation(OperationType.InsertParagraph, parentParagraph, index, paragraph, false);
         // A paragraph moved to the top level always becomes auto, and that change is recorded in
         // the same bundle so undo restores the old type. The type menu is enabled only for
         // non-top-level paragraphs, which keeps the two rules in step.
-        if (parentParagraph == null && Paragraph.ParagraphType != ParagraphType.auto)
+        if (parentParagraph == null && paragraph.ParagraphType != ParagraphType.auto)
         {
-            this.page.UndoManager.AddOperation(OperationType.ModifyType, Paragraph, Paragraph.ParagraphType, ParagraphType.auto, false);
-            Paragraph.ParagraphType = ParagraphType.auto;
+            this.page.UndoManager.AddOperation(OperationType.ModifyType, paragraph, paragraph.ParagraphType, ParagraphType.auto, false);
+            paragraph.ParagraphType = ParagraphType.auto;
         }
         this.UpdateTitleAndUndoMenu();
     }
@@ -1744,7 +1744,7 @@ public class PageEditor : UserControl
         this.bookEditor.UpdateTitleAndUndoMenu();
     }
 
-    private int GetCharactorPosition(Paragraph paragraph, int kind, Point point)
+    private int GetCharacterPosition(Paragraph paragraph, int kind, Point point)
     {
         string text = this.GetTextBoxText(paragraph, kind);
         // An empty field can only place the caret at 0.
@@ -2972,7 +2972,7 @@ public class PageEditor : UserControl
         /// Entry for an insert or remove: the paragraph and its position. Without newBundle it
         /// joins the current bundle, so some bundle must already exist.
         /// </summary>
-        public void AddOperation(OperationType operationType, Paragraph parentParagraph, int index, Paragraph Paragraph, bool newBundle)
+        public void AddOperation(OperationType operationType, Paragraph parentParagraph, int index, Paragraph paragraph, bool newBundle)
         {
             if (newBundle)
                 this.BeginBundleOperation();
@@ -2980,7 +2980,7 @@ public class PageEditor : UserControl
             operation.OperationType = operationType;
             operation.ParentParagraph = parentParagraph;
             operation.Index = index;
-            operation.Paragraph = Paragraph;
+            operation.Paragraph = paragraph;
             this.bundleOperation.operationList.Add(operation);
         }
 
@@ -2988,13 +2988,13 @@ public class PageEditor : UserControl
         /// Entry for a value change that stores the old and new values; undo and redo cast them
         /// back by OperationType.
         /// </summary>
-        public void AddOperation(OperationType operationType, Paragraph Paragraph, object oldData, object newData, bool newBundle)
+        public void AddOperation(OperationType operationType, Paragraph paragraph, object oldData, object newData, bool newBundle)
         {
             if (newBundle)
                 this.BeginBundleOperation();
             Operation operation = new Operation();
             operation.OperationType = operationType;
-            operation.Paragraph = Paragraph;
+            operation.Paragraph = paragraph;
             operation.oldData = oldData;
             operation.newData = newData;
             this.bundleOperation.operationList.Add(operation);

@@ -91,7 +91,7 @@ namespace Ikaru
         public bool CaseSensitive { get { return caseSensitiveCheckBox.Checked; } }
 
         // 正規表現を使用するかを返すプロパティ
-        public bool UseRegexCheckBox { get { return useRegexCheckBox.Checked; } }
+        public bool UseRegex { get { return useRegexCheckBox.Checked; } }
 
         // 前を検索ボタンが押されたときに発生するイベント
         public event EventHandler FindPreviousButtonClicked;

@@ -254,7 +254,7 @@ namespace Ikaru
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "オプション";
-            this.Load += new System.EventHandler(this.BookSettingDialog_Load);
+            this.Load += new System.EventHandler(this.SystemSettingDialog_Load);
             this.variableNameGroupBox.ResumeLayout(false);
             this.variableNameGroupBox.PerformLayout();
             this.fontSizeGroupBox.ResumeLayout(false);

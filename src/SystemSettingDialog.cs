@@ -15,7 +15,7 @@ namespace Ikaru
         /// Setting each Text fires TextChanged, which decides whether the save button starts
         /// enabled; in the designer it starts disabled.
         /// </summary>
-        private void BookSettingDialog_Load(object sender, EventArgs e)
+        private void SystemSettingDialog_Load(object sender, EventArgs e)
         {
             this.bookTitleVariableNameTextBox.Text = SystemSetting.BookTitleVariableName;
             this.pageTitleVariableNameTextBox.Text = SystemSetting.PageTitleVariableName;

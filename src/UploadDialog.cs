@@ -76,7 +76,7 @@ namespace Ikaru
                     if (uploadCancel) break;
                 }
                 FtpClient.Close(purpose.FtpHostAddress, purpose.FtpPassiveMode);
-                ApplicationMessage.ShowInfomation($"{uploadCount}件アップロードしました");
+                ApplicationMessage.ShowInformation($"{uploadCount}件アップロードしました");
             }
             catch (Exception ex)
             {
