@@ -613,9 +613,9 @@ public partial class BookEditor : UserControl
                 // built with PurposeList.Count, and why CreateHtml indexes the slots with
                 // SelectedPurposeIndex. After the dialog, the slots are trimmed and extended to
                 // match the new purpose list.
-                foreach (var node2 in GetSimpleNodeList(treeView.Nodes[0]))
+                foreach (var pageNode in GetSimpleNodeList(treeView.Nodes[0]))
                 {
-                    var page = (Page)node2.Tag;
+                    var page = (Page)pageNode.Tag;
                     foreach (var index in dlg.RemovePurposeIndexList)
                     {
                         page.TemplateNameList.RemoveAt(index);
@@ -739,8 +739,8 @@ public partial class BookEditor : UserControl
                     dlg.Close();
                     return;
                 }
-                var fileName2 = book.GetOutputFileName(((Page)node.Tag).OutputFileName);
-                if (!uploadFile(fileName2))
+                var nodeFileName = book.GetOutputFileName(((Page)node.Tag).OutputFileName);
+                if (!uploadFile(nodeFileName))
                 {
                     dlg.Close();
                     return;
@@ -1024,10 +1024,10 @@ public partial class BookEditor : UserControl
 
         // The partial index is the subtree below this page. It is omitted when the page is not
         // found in the tree.
-        var node2 = FindPageNode(treeView.Nodes[0], page);
-        if (node2 != null)
+        var pageNode = FindPageNode(treeView.Nodes[0], page);
+        if (pageNode != null)
         {
-            variableList.Add(new Variable(book.PartialIndexVariableName, CreateBookIndex(node2)));
+            variableList.Add(new Variable(book.PartialIndexVariableName, CreateBookIndex(pageNode)));
         }
         variableList.Add(new Variable(book.PageIndexVariableName, CreatePageIndex(page.ParagraphList)));
 
@@ -1037,15 +1037,15 @@ public partial class BookEditor : UserControl
         var templateName = "";
         while (node.Parent != null)
         {
-            var page2 = (Page)node.Tag;
+            var nodePage = (Page)node.Tag;
             if (templateName == string.Empty)
             {
-                templateName = page2.TemplateNameList[book.SelectedPurposeIndex];
+                templateName = nodePage.TemplateNameList[book.SelectedPurposeIndex];
             }
             // Variable lookup keeps the first definition of a name. The precedence is built-in
             // variables, then the page, then each ancestor outward, then the book. A nearer page
             // therefore overrides a farther one.
-            foreach (var variable in page2.VariableList)
+            foreach (var variable in nodePage.VariableList)
             {
                 if (variableList.Find(x => x.Name == variable.Name) == null)
                 {
@@ -1102,25 +1102,25 @@ public partial class BookEditor : UserControl
             templateBody = defaultTemplate.Replace("ページ内容", book.ContentsVariableName);
         }
 
-        var body2 = templateBody;
+        var html = templateBody;
         // The plain contents token is replaced first, then each attributed form [name(attr)]. Each
         // attribute found in the template produces its own CreateContents call.
         if (templateBody.Contains(string.Format("[{0}]", book.ContentsVariableName)))
         {
             var contents = book.CreateContents(page);
-            body2 = body2.Replace(string.Format("[{0}]", book.ContentsVariableName), contents);
+            html = html.Replace(string.Format("[{0}]", book.ContentsVariableName), contents);
         }
         foreach (Match match in Regex.Matches(templateBody, string.Format(@"\[{0}\((.+?)\)\]", book.ContentsVariableName)))
         {
             var attribute = match.Groups[1].Value;
             var contents = book.CreateContents(page, attribute);
-            body2 = body2.Replace(string.Format("[{0}({1})]", book.ContentsVariableName, attribute), contents);
+            html = html.Replace(string.Format("[{0}({1})]", book.ContentsVariableName, attribute), contents);
         }
         // Variables are substituted after the contents are inserted, so a [variable] token that
         // appears inside page contents is also expanded.
         foreach (var variable in variableList)
         {
-            body2 = body2.Replace("[" + variable.Name + "]", variable.Value);
+            html = html.Replace("[" + variable.Name + "]", variable.Value);
         }
 
         var outputPath = Path.Combine(book.SelectedPurpose.OutputFolder, book.GetOutputFileName(page.OutputFileName));
@@ -1130,7 +1130,7 @@ public partial class BookEditor : UserControl
             Directory.CreateDirectory(outputDir);
             // WriteAllLines appends a line break after the body. The file is written in the same
             // encoding the template was read with, so the meta charset stays truthful.
-            File.WriteAllLines(outputPath, new string[] { body2 }, templateEncoding);
+            File.WriteAllLines(outputPath, new string[] { html }, templateEncoding);
         }
         catch (Exception ex)
         {
@@ -1187,10 +1187,10 @@ public partial class BookEditor : UserControl
                 }
                 else
                 {
-                    var paragraphCode2 = CreatePageIndex(paragraph.ParagraphList);
-                    if (paragraphCode2 != string.Empty)
+                    var childCode = CreatePageIndex(paragraph.ParagraphList);
+                    if (childCode != string.Empty)
                     {
-                        paragraphCode += paragraphCode2;
+                        paragraphCode += childCode;
                     }
                 }
             }
@@ -1240,9 +1240,9 @@ public partial class BookEditor : UserControl
             }
         }
         // 削除
-        var index2 = node.Index;
-        var parentNode2 = node.Parent;
-        parentNode2.Nodes.RemoveAt(index2);
+        var removeIndex = node.Index;
+        var removeParentNode = node.Parent;
+        removeParentNode.Nodes.RemoveAt(removeIndex);
         // 挿入
         parentNode.Nodes.Insert(index, node);
 
@@ -1250,7 +1250,7 @@ public partial class BookEditor : UserControl
         // reverse (remove the insert, then restore at the old place), and redo replays them in
         // order. Both records hold the post-adjustment indexes, so they stay valid only when
         // replayed against the tree state they were recorded in.
-        undoManager.AddOperation(OperationType.RemovePage, parentNode2, index2, node, newBundle);
+        undoManager.AddOperation(OperationType.RemovePage, removeParentNode, removeIndex, node, newBundle);
         undoManager.AddOperation(OperationType.InsertPage, parentNode, index, node, false);
         UpdateTitleAndUndoMenu();
     }
@@ -1296,10 +1296,10 @@ public partial class BookEditor : UserControl
                 return childNode;
             }
 
-            var childNode2 = FindPageNode(childNode, page);
-            if (childNode2 != null)
+            var foundNode = FindPageNode(childNode, page);
+            if (foundNode != null)
             {
-                return childNode2;
+                return foundNode;
             }
         }
         return null;

@@ -444,16 +444,16 @@ public class PageEditor : UserControl
         // repainted. For example, going from 100 to 140 gives y = -40, so the content moves up 40
         // pixels. scrollPosition is updated only after the shift, because painting reads it.
         int y = this.scrollPosition - scrollPosition;
-        RECT rc1, rc2;
-        rc1.left = this.editPanel.ClientRectangle.Left;
-        rc1.top = this.editPanel.ClientRectangle.Top;
-        rc1.right = this.editPanel.ClientRectangle.Right;
-        rc1.bottom = this.editPanel.ClientRectangle.Bottom;
-        rc2.left = this.editPanel.ClientRectangle.Left;
-        rc2.top = this.editPanel.ClientRectangle.Top;
-        rc2.right = this.editPanel.ClientRectangle.Right;
-        rc2.bottom = this.editPanel.ClientRectangle.Bottom;
-        ScrollWindow(this.editPanel.Handle, x, y, ref rc1, ref rc2);
+        RECT scrollRect, clipRect;
+        scrollRect.left = this.editPanel.ClientRectangle.Left;
+        scrollRect.top = this.editPanel.ClientRectangle.Top;
+        scrollRect.right = this.editPanel.ClientRectangle.Right;
+        scrollRect.bottom = this.editPanel.ClientRectangle.Bottom;
+        clipRect.left = this.editPanel.ClientRectangle.Left;
+        clipRect.top = this.editPanel.ClientRectangle.Top;
+        clipRect.right = this.editPanel.ClientRectangle.Right;
+        clipRect.bottom = this.editPanel.ClientRectangle.Bottom;
+        ScrollWindow(this.editPanel.Handle, x, y, ref scrollRect, ref clipRect);
         this.scrollPosition = scrollPosition;
     }
 

@@ -100,24 +100,24 @@ namespace Ikaru
 					return attr;
 				}
 
-				string tr = style;
-				List<string> astr = new List<string>();
+				string rest = style;
+				List<string> attributes = new List<string>();
 
 				// property="value"で終わるものはそのまま残す
-				MatchCollection mc = Regex.Matches(tr, "(^| )[a-z][-_a-z0-9]*\\s*=\\s*(\"[^\"]*\"|'[^']*'|[^ ]*)");
+				MatchCollection mc = Regex.Matches(rest, "(^| )[a-z][-_a-z0-9]*\\s*=\\s*(\"[^\"]*\"|'[^']*'|[^ ]*)");
 				foreach (Match m in mc)
 				{
-					astr.Add(m.Value.Trim());
+					attributes.Add(m.Value.Trim());
 				}
 
 				// 処理済の部分を削除
 				for (int i = mc.Count - 1; i >= 0; i--)
 				{
-					tr = tr.Remove(mc[i].Index, mc[i].Length);
+					rest = rest.Remove(mc[i].Index, mc[i].Length);
 				}
 
 				// property: valueはスタイルにする
-				mc = Regex.Matches(tr, "(^|;| )([a-z][-_a-z0-9]*\\s*:\\s*.*?)(;|(?= )|$)");
+				mc = Regex.Matches(rest, "(^|;| )([a-z][-_a-z0-9]*\\s*:\\s*.*?)(;|(?= )|$)");
 				if (mc.Count > 0)
 				{
 					string str = "";
@@ -127,13 +127,13 @@ namespace Ikaru
 					}
 					for (int i = mc.Count - 1; i >= 0; i--)
 					{
-						tr = tr.Remove(mc[i].Index, mc[i].Length);
+						rest = rest.Remove(mc[i].Index, mc[i].Length);
 					}
-					astr.Add($"style=\"{str.TrimEnd()}\"");
+					attributes.Add($"style=\"{str.TrimEnd()}\"");
 				}
 
 				// @コマンド列
-				mc = Regex.Matches(tr, "(^| )(@ENCODE|@NOBR|@HIDE)(?=( |$))", RegexOptions.IgnoreCase);
+				mc = Regex.Matches(rest, "(^| )(@ENCODE|@NOBR|@HIDE)(?=( |$))", RegexOptions.IgnoreCase);
 				if (mc.Count > 0)
 				{
 					for (int i = mc.Count - 1; i >= 0; i--)
@@ -146,29 +146,29 @@ namespace Ikaru
 						{
 							nobr = true;
 						}
-						tr = tr.Remove(mc[i].Index, mc[i].Length);
+						rest = rest.Remove(mc[i].Index, mc[i].Length);
 					}
 				}
 
 				// 矩形の対応
-				Match m1 = Regex.Match(tr, @"(^| )(\d+)\s*x\s*(\d+)($| )");
-				if (m1.Success)
+				Match match = Regex.Match(rest, @"(^| )(\d+)\s*x\s*(\d+)($| )");
+				if (match.Success)
 				{
-					int width = int.Parse(m1.Groups[2].Value);
-					int height = int.Parse(m1.Groups[3].Value);
+					int width = int.Parse(match.Groups[2].Value);
+					int height = int.Parse(match.Groups[3].Value);
 					if (width > 1)
 					{
-						astr.Add($"colspan=\"{width}\"");
+						attributes.Add($"colspan=\"{width}\"");
 					}
 					if (height > 1)
 					{
-						astr.Add($"rowspan=\"{height}\"");
+						attributes.Add($"rowspan=\"{height}\"");
 					}
-					tr = tr.Remove(m1.Index, m1.Length);
+					rest = rest.Remove(match.Index, match.Length);
 				}
 
 				// class
-				mc = Regex.Matches(tr, "(^| )[a-z][-_a-z0-9]*($|(?= ))");
+				mc = Regex.Matches(rest, "(^| )[a-z][-_a-z0-9]*($|(?= ))");
 				if (mc.Count > 0)
 				{
 					string str = "";
@@ -176,21 +176,21 @@ namespace Ikaru
 					{
 						str += m.Value.Trim() + " ";
 					}
-					astr.Add($"class=\"{str.TrimEnd()}\"");
+					attributes.Add($"class=\"{str.TrimEnd()}\"");
 				}
 				for (int i = mc.Count - 1; i >= 0; i--)
 				{
-					tr = tr.Remove(mc[i].Index, mc[i].Length);
+					rest = rest.Remove(mc[i].Index, mc[i].Length);
 				}
 
-				for (int i = 0; i < astr.Count; i++)
+				for (int i = 0; i < attributes.Count; i++)
 				{
-					attr += " " + astr[i];
+					attr += " " + attributes[i];
 				}
 
 				// テーブルの列幅
-				m1 = Regex.Match(tr, @"(\d+(px|%)?)(\s*,\s*(\d+(px|%)?))*");
-				columnWidth = m1.Success ? m1.Value.Split(',') : null;
+				match = Regex.Match(rest, @"(\d+(px|%)?)(\s*,\s*(\d+(px|%)?))*");
+				columnWidth = match.Success ? match.Value.Split(',') : null;
 
 				return attr;
 			}
@@ -211,10 +211,10 @@ namespace Ikaru
 				string columnSeparator = null;
 				for (Paragraph p = this; p != null; p = p.Parent)
 				{
-					Match m2 = Regex.Match(p.style, "(^| )@SEP\\s*=\\s*(\"|')?([^a-z]+?)(?(2)\\2|( |$))");
-					if (m2.Success)
+					Match match = Regex.Match(p.style, "(^| )@SEP\\s*=\\s*(\"|')?([^a-z]+?)(?(2)\\2|( |$))");
+					if (match.Success)
 					{
-						columnSeparator = m2.Groups[3].Value;
+						columnSeparator = match.Groups[3].Value;
 						break;
 					}
 					// テーブル段落にあたったら終了(テーブルの中にテーブルを含む場合に対応)
@@ -233,12 +233,12 @@ namespace Ikaru
 		{
 			get
 			{
-				string tr = text;
+				string html = text;
 
 				// htmlタグをエンコードする
 				if (encode)
 				{
-					tr = HttpUtility.HtmlEncode(tr);
+					html = HttpUtility.HtmlEncode(html);
 				}
 
 				// Spaces outside tags become &nbsp; so runs of spaces survive in HTML; text
@@ -250,43 +250,43 @@ namespace Ikaru
 					int p = 0;
 					string str = "";
 					int ptr;
-					for (; p < tr.Length; p = ptr)
+					for (; p < html.Length; p = ptr)
 					{
-						ptr = tr.IndexOf('<', p);
+						ptr = html.IndexOf('<', p);
 						if (ptr < 0)
 						{
-							ptr = tr.Length;
+							ptr = html.Length;
 						}
-						str += tr.Substring(p, ptr - p).Replace(" ", "&nbsp;");
-						if (ptr >= tr.Length)
+						str += html.Substring(p, ptr - p).Replace(" ", "&nbsp;");
+						if (ptr >= html.Length)
 						{
 							break;
 						}
 
 						p = ptr;
-						ptr = tr.IndexOf('>', p);
+						ptr = html.IndexOf('>', p);
 						if (ptr < 0)
 						{
-							ptr = tr.Length;
+							ptr = html.Length;
 						}
-						str += tr.Substring(p, ptr - p);
+						str += html.Substring(p, ptr - p);
 					}
-					tr = str;
+					html = str;
 
 					// 改行
 					if (!nobr)
 					{
 						// Only '\r' is matched, so a line break is kept after each <br>.
-						tr = tr.Replace("\r", "<br>\r");
+						html = html.Replace("\r", "<br>\r");
 					}
 				}
 
 				if (paragraphType == ParagraphType.pretext)
 				{
-					tr = "<pre>" + tr + "</pre>\r\n";
+					html = "<pre>" + html + "</pre>\r\n";
 				}
 
-				return tr;
+				return html;
 			}
 		}
 	}

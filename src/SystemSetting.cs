@@ -175,64 +175,64 @@ namespace Ikaru
             }
 
             //ユーザー設定ファイルの読み込み
-            XmlTextReader xt = new XmlTextReader(userSettingFile);
+            XmlTextReader reader = new XmlTextReader(userSettingFile);
             // With no resolver, external resources referenced by the document are not fetched.
-            xt.XmlResolver = null;
-            while (xt.Read())
+            reader.XmlResolver = null;
+            while (reader.Read())
             {
-                if (xt.IsStartElement())
+                if (reader.IsStartElement())
                 {
                     // Elements are matched by name only, whatever their parent. Grouping elements
                     // such as VariableName fall to default, and their children are met on later
                     // Read calls. Unknown names are ignored.
-                    switch (xt.LocalName)
+                    switch (reader.LocalName)
                     {
                         case "FileID":
                             {
-                                fileID = xt.ReadString();
+                                fileID = reader.ReadString();
                                 break;
                             }
                         case "FileVersion":
                             {
                                 // A non-numeric value throws out of Load.
-                                fileVersion = Convert.ToInt32(xt.ReadString());
+                                fileVersion = Convert.ToInt32(reader.ReadString());
                                 break;
                             }
                         case "BookTitleVariableName":
                             {
-                                bookTitleVariableName = xt.ReadString();
+                                bookTitleVariableName = reader.ReadString();
                                 break;
                             }
                         case "PageTitleVariableName":
                             {
-                                pageTitleVariableName = xt.ReadString();
+                                pageTitleVariableName = reader.ReadString();
                                 break;
                             }
                         case "ContentsVariableName":
                             {
-                                contentsVariableName = xt.ReadString();
+                                contentsVariableName = reader.ReadString();
                                 break;
                             }
                         case "BookIndexVariableName":
                             {
-                                bookIndexVariableName = xt.ReadString();
+                                bookIndexVariableName = reader.ReadString();
                                 break;
                             }
                         case "PartialIndexVariableName":
                             {
-                                partialIndexVariableName = xt.ReadString();
+                                partialIndexVariableName = reader.ReadString();
                                 break;
                             }
                         case "PageIndexVariableName":
                             {
-                                pageIndexVariableName = xt.ReadString();
+                                pageIndexVariableName = reader.ReadString();
                                 break;
                             }
                         case "OpenStartPage":
                             {
                                 // Boolean.Parse accepts "True" and "False" in any case, which
                                 // matches what bool.ToString writes in Save.
-                                openStartPage = Boolean.Parse(xt.ReadString());
+                                openStartPage = Boolean.Parse(reader.ReadString());
                                 break;
                             }
                         case "FontSize":
@@ -240,27 +240,24 @@ namespace Ikaru
                                 // Parsed with the current culture, like fontSize.ToString in Save.
                                 // For example, 11.25 round-trips only while the decimal separator
                                 // stays the same.
-                                fontSize = float.Parse(xt.ReadString());
+                                fontSize = float.Parse(reader.ReadString());
                                 break;
                             }
                         case "RecentFile":
                             {
                                 // Each element appends, so file order becomes list order and
                                 // duplicates are kept.
-                                string file = xt.ReadString();
-                                recentFiles.Add(file);
+                                recentFiles.Add(reader.ReadString());
                                 break;
                             }
                         case "SearchString":
                             {
-                                string file = xt.ReadString();
-                                searchStrings.Add(file);
+                                searchStrings.Add(reader.ReadString());
                                 break;
                             }
                         case "ReplaceString":
                             {
-                                string file = xt.ReadString();
-                                replaceStrings.Add(file);
+                                replaceStrings.Add(reader.ReadString());
                                 break;
                             }
                         default:
@@ -268,7 +265,7 @@ namespace Ikaru
                     }
                 }
             }
-            xt.Close();
+            reader.Close();
 
             // Checked after the whole file is read, so on a mismatch the fields already hold that
             // file's values. False tells the caller the file was not recognised.
@@ -290,58 +287,58 @@ namespace Ikaru
             //フォルダが存在しない場合は作っておく
             Directory.CreateDirectory(SystemSettingFolder);
             // Replaces any existing file in full.
-            System.Xml.XmlTextWriter xt = new System.Xml.XmlTextWriter(userSettingFile, new System.Text.UTF8Encoding());
-            xt.Formatting = System.Xml.Formatting.Indented;
-            xt.Indentation = 4;
+            System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter(userSettingFile, new System.Text.UTF8Encoding());
+            writer.Formatting = System.Xml.Formatting.Indented;
+            writer.Indentation = 4;
 
-            xt.WriteStartDocument(true);
+            writer.WriteStartDocument(true);
 
             // Load ignores the group elements and finds leaves by name alone, so leaf names must
             // stay unique across groups.
-            xt.WriteStartElement("SystemSetting");
-            xt.WriteElementString("FileID", FILEID);
+            writer.WriteStartElement("SystemSetting");
+            writer.WriteElementString("FileID", FILEID);
             // Always the current VERSION, not the value that was read.
-            xt.WriteElementString("FileVersion", VERSION.ToString());
+            writer.WriteElementString("FileVersion", VERSION.ToString());
 
-            xt.WriteStartElement("VariableName");
-            xt.WriteElementString("BookTitleVariableName", bookTitleVariableName);
-            xt.WriteElementString("PageTitleVariableName", pageTitleVariableName);
-            xt.WriteElementString("ContentsVariableName", contentsVariableName);
-            xt.WriteElementString("BookIndexVariableName", bookIndexVariableName);
-            xt.WriteElementString("PartialIndexVariableName", partialIndexVariableName);
-            xt.WriteElementString("PageIndexVariableName", pageIndexVariableName);
-            xt.WriteEndElement();
+            writer.WriteStartElement("VariableName");
+            writer.WriteElementString("BookTitleVariableName", bookTitleVariableName);
+            writer.WriteElementString("PageTitleVariableName", pageTitleVariableName);
+            writer.WriteElementString("ContentsVariableName", contentsVariableName);
+            writer.WriteElementString("BookIndexVariableName", bookIndexVariableName);
+            writer.WriteElementString("PartialIndexVariableName", partialIndexVariableName);
+            writer.WriteElementString("PageIndexVariableName", pageIndexVariableName);
+            writer.WriteEndElement();
 
-            xt.WriteStartElement("Options");
-            xt.WriteElementString("OpenStartPage", openStartPage.ToString());
-            xt.WriteElementString("FontSize", fontSize.ToString());
-            xt.WriteEndElement();
+            writer.WriteStartElement("Options");
+            writer.WriteElementString("OpenStartPage", openStartPage.ToString());
+            writer.WriteElementString("FontSize", fontSize.ToString());
+            writer.WriteEndElement();
 
-            xt.WriteStartElement("RecentFiles");
-            foreach (string rf in recentFiles)
+            writer.WriteStartElement("RecentFiles");
+            foreach (string recentFile in recentFiles)
             {
-                xt.WriteElementString("RecentFile", rf);
+                writer.WriteElementString("RecentFile", recentFile);
             }
-            xt.WriteEndElement();
+            writer.WriteEndElement();
 
-            xt.WriteStartElement("SearchStrings");
-            foreach (string rf in searchStrings)
+            writer.WriteStartElement("SearchStrings");
+            foreach (string searchString in searchStrings)
             {
-                xt.WriteElementString("SearchString", rf);
+                writer.WriteElementString("SearchString", searchString);
             }
-            xt.WriteEndElement();
+            writer.WriteEndElement();
 
-            xt.WriteStartElement("ReplaceStrings");
-            foreach (string rf in replaceStrings)
+            writer.WriteStartElement("ReplaceStrings");
+            foreach (string replaceString in replaceStrings)
             {
-                xt.WriteElementString("ReplaceString", rf);
+                writer.WriteElementString("ReplaceString", replaceString);
             }
-            xt.WriteEndElement();
+            writer.WriteEndElement();
 
 
-            xt.WriteEndElement();
+            writer.WriteEndElement();
 
-            xt.Close();
+            writer.Close();
 
             // Cleared only after the whole document has been written.
             Modified = false;

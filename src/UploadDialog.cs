@@ -43,15 +43,15 @@ namespace Ikaru
             // user's choice.
             if (allFiles && allFilesRadioButton.Checked)
             {
-                string[] allFiles = Directory.GetFiles(purpose.OutputFolder, "*", SearchOption.AllDirectories);
+                string[] files = Directory.GetFiles(purpose.OutputFolder, "*", SearchOption.AllDirectories);
                 // Replaces the caller's list in place.
                 fileNameList.Clear();
-                string basef = purpose.OutputFolder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-                foreach (string f in allFiles)
+                string baseFolder = purpose.OutputFolder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                foreach (string file in files)
                 {
                     // With OutputFolder C:\out\, C:\out\img\a b.png gives "img\a b.png". The path is
                     // cut rather than made relative as a Uri, which reads "%41" in a name as "A".
-                    string relativeFilePath = f.Substring(basef.Length).Replace('/', '\\');
+                    string relativeFilePath = file.Substring(baseFolder.Length).Replace('/', '\\');
                     fileNameList.Add(relativeFilePath);
                 }
             }
