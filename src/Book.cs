@@ -316,8 +316,8 @@ namespace Ikaru
                                 if (t < last)
                                 {
                                     Paragraph paragraph = new Paragraph();
-                                    paragraph.ID = fields[1].ToString();
-                                    paragraph.Style = fields[2].ToString();
+                                    paragraph.ID = fields[1];
+                                    paragraph.Style = fields[2];
                                     // An unrecognised type string leaves the paragraph as auto.
                                     // "precode" is an alias of pretext.
                                     switch (fields[3])

@@ -1291,7 +1291,7 @@ public partial class BookEditor : UserControl
     {
         foreach (TreeNode childNode in node.Nodes)
         {
-            if ((Page)childNode.Tag == page)
+            if (childNode.Tag == page)
             {
                 return childNode;
             }

@@ -342,7 +342,7 @@ public class PageEditor : UserControl
             e.Graphics.DrawLine(lightPen, right, 0, right, this.titlePanel.ClientSize.Height);
             e.Graphics.DrawLine(darkPen, right - 1, 0, right - 1, this.titlePanel.ClientSize.Height);
             Rectangle rect = new Rectangle(right, 0, PageEditor.idWidth, titlePanel.ClientSize.Height);
-            rect.Inflate(-3, -3);
+            rect.Inflate(-PageEditor.margin, -PageEditor.margin);
             e.Graphics.DrawString("ID", this.titleTextBox.Font, Brushes.White, rect);
             right += PageEditor.idWidth;
         }
@@ -352,7 +352,7 @@ public class PageEditor : UserControl
             e.Graphics.DrawLine(lightPen, right, 0, right, this.titlePanel.ClientSize.Height);
             e.Graphics.DrawLine(darkPen, right - 1, 0, right - 1, this.titlePanel.ClientSize.Height);
             Rectangle rect = new Rectangle(right, 0, PageEditor.styleWidth, titlePanel.ClientSize.Height);
-            rect.Inflate(-3, -3);
+            rect.Inflate(-PageEditor.margin, -PageEditor.margin);
             e.Graphics.DrawString("STYLE", titleTextBox.Font, Brushes.White, rect);
         }
     }
@@ -439,7 +439,6 @@ public class PageEditor : UserControl
         // Setting Value to its current value, as EnsureVisible may do, must not scroll.
         if (scrollPosition == this.scrollPosition)
             return;
-        int x = 0;
         // The already-drawn pixels are shifted by the difference and only the uncovered strip is
         // repainted. For example, going from 100 to 140 gives y = -40, so the content moves up 40
         // pixels. scrollPosition is updated only after the shift, because painting reads it.
@@ -453,7 +452,7 @@ public class PageEditor : UserControl
         clipRect.top = this.editPanel.ClientRectangle.Top;
         clipRect.right = this.editPanel.ClientRectangle.Right;
         clipRect.bottom = this.editPanel.ClientRectangle.Bottom;
-        ScrollWindow(this.editPanel.Handle, x, y, ref scrollRect, ref clipRect);
+        ScrollWindow(this.editPanel.Handle, 0, y, ref scrollRect, ref clipRect);
         this.scrollPosition = scrollPosition;
     }
 
@@ -590,10 +589,9 @@ public class PageEditor : UserControl
         if (this.editKind == 1)
         {
             Graphics g = this.editPanel.CreateGraphics();
-            int width = this.editPanel.ClientSize.Width - this.currentParagraph.Rect.Left - this.optionWidth;
             // The width of the text box itself is what is measured, so the wrap matches what the
             // user sees while typing.
-            width = this.textBox.Width;
+            int width = this.textBox.Width;
             int height = this.MeasureStringHeight(g, this.textBox.Text, this.textBox.Font, width);
             g.Dispose();
             // Relayout only when the measured text height no longer matches the box. The text is
@@ -1802,12 +1800,12 @@ public class PageEditor : UserControl
         case 2:
             textBoxRect.Location = new Point(rect.Right + PageEditor.margin + 2, rect.Y + PageEditor.margin);
             // Column width minus 8 for the frame and the inset.
-            textBoxRect.Size = new Size(120 - 8, rect.Height - PageEditor.margin * 2);
+            textBoxRect.Size = new Size(PageEditor.idWidth - 8, rect.Height - PageEditor.margin * 2);
             break;
         case 3:
             // The style column sits right of the ID column when that column is shown.
             textBoxRect.Location = new Point(rect.Right + (this.showID ? PageEditor.idWidth : 0) + PageEditor.margin + 2, rect.Y + PageEditor.margin);
-            textBoxRect.Size = new Size(160 - 8, rect.Height - PageEditor.margin * 2);
+            textBoxRect.Size = new Size(PageEditor.styleWidth - 8, rect.Height - PageEditor.margin * 2);
             break;
         }
         return textBoxRect;
@@ -1927,13 +1925,13 @@ public class PageEditor : UserControl
             {
                 // Matching on a substring gives indexes relative to startIndex, so the offset is
                 // added back.
-                Match match = Regex.Match(text.Substring(startIndex), searchString, (RegexOptions)(caseSensitive ? 0 : RegexOptions.IgnoreCase));
+                Match match = Regex.Match(text.Substring(startIndex), searchString, caseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
                 if (match.Success)
                     return new int[] { match.Index + startIndex, match.Length };
             }
             else
             {
-                Match match = Regex.Match(text.Substring(0, startIndex), searchString, (RegexOptions)((caseSensitive ? 0 : RegexOptions.IgnoreCase) | RegexOptions.RightToLeft));
+                Match match = Regex.Match(text.Substring(0, startIndex), searchString, (caseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase) | RegexOptions.RightToLeft);
                 if (match.Success)
                     return new int[] { match.Index, match.Length };
             }
